@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Acorn : MonoBehaviour {
+	
+	public string myTag;
+	
+	void Awake () {
+		
+	}
+}

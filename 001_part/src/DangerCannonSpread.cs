@@ -1,0 +1,50 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DangerCannonSpread : MonoBehaviour {
+	
+	public GameObject spreadShot;
+	public float delayTime;
+	public float intervalTime;
+	float delayTimer;
+	float changeTime;
+	float spawnDistance;
+	GameObject bullet;
+	Vector3 spawnPosition;
+	ObjectProperties stateObj;
+
+	public DangerCannonSpread () {
+		intervalTime = 2.0f;
+	}
+	
+	public void Awake () {
+		spawnPosition = transform.position + (spawnDistance*transform.forward);
+		stateObj = transform.root.gameObject.GetComponent("ObjectProperties") as ObjectProperties;
+		changeTime = delayTime;
+		delayTimer = 0;
+	}
+	
+	public void Update ()
+	{
+		if(Time.timeScale != 0)
+			delayTimer += Time.deltaTime * CharController.enemySpeedModifier;
+		
+		if(!stateObj.disabled && !(changeTime >= delayTimer)){
+			
+			changeTime = intervalTime;
+			delayTimer = 0;
+			
+			//set speed of animation, and play it
+			transform.root.animation["canon_shoot"].speed = CharController.enemySpeedModifier;
+			transform.root.animation.Play("canon_shoot");
+			
+			//set pitch of audio source and play it
+			audio.pitch = CharController.enemySpeedModifier;
+			audio.Play();
+			
+			bullet = (GameObject)Instantiate(spreadShot, spawnPosition, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z));
+			bullet = (GameObject)Instantiate(spreadShot, spawnPosition, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y + 25, transform.eulerAngles.z));
+			bullet = (GameObject)Instantiate(spreadShot, spawnPosition, Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y - 25, transform.eulerAngles.z));
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class DangerSawbladeAround1 : MonoBehaviour
+{
+	public float speed = 0.0F;
+	private ObjectProperties stateObj;
+	private Transform myTrans;
+	
+	public virtual void  Awake ()
+	{
+		stateObj = gameObject.transform.root.GetComponent("ObjectProperties") as ObjectProperties;
+		stateObj.dealingDamage = true;
+		stateObj.passable = true;
+		myTrans = transform;
+	}
+	
+	public virtual void  Update ()
+	{
+		
+		if (Time.time > stateObj.damageTimer) {
+			if (!stateObj.dealingDamage) {
+				stateObj.dealingDamage = true;
+			} 
+		} 
+		
+		if (stateObj.disabled) {
+			Animation rootAnim = myTrans.root.animation;
+			rootAnim["sawblade_around1"].speed = 0;
+			audio.volume = 0;
+		} else {
+			Animation rootAnim = myTrans.root.animation;
+			rootAnim["sawblade_around1"].speed = CharController.enemySpeedModifier * speed;
+			audio.pitch = CharController.enemySpeedModifier;
+		} 
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class InitForest : MonoBehaviour {
+
+	public AudioClip[] ambientClips;
+	private int ambientIntTime;
+	private float currentTime;
+	private int clips;
+	
+	public virtual void Awake () {
+		clips = ambientClips.Length;
+		ambientIntTime = 12;
+		currentTime = Time.timeSinceLevelLoad + ambientIntTime;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+		if (Time.timeSinceLevelLoad > currentTime) {
+			currentTime = Time.timeSinceLevelLoad + ambientIntTime;
+			audio.clip = ambientClips[Random.Range(0, clips)];
+			audio.Play();
+		}
+	}
+	
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class InitSnow : MonoBehaviour {
+
+	public AudioClip[] ambientClips;
+	private int ambientIntTime;
+	private float currentTime;
+	private int clips;
+	
+	private AudioReverbFilter reverbObj;
+	
+	public void Awake() {
+		clips = ambientClips.Length;
+		ambientIntTime = 12;
+		currentTime = Time.timeSinceLevelLoad + ambientIntTime;
+		reverbObj = GameObject.Find("Player").GetComponent("AudioReverbFilter") as AudioReverbFilter;
+	}
+		
+	public void  Update (){
+		if(Time.timeSinceLevelLoad > currentTime) {
+			currentTime = Time.timeSinceLevelLoad + ambientIntTime;
+			audio.clip = ambientClips[Random.Range(0, clips)];
+			audio.Play();
+		}
+	}
+}

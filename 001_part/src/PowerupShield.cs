@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PowerupShield : MonoBehaviour
+{
+	private Quaternion fixedRotation;
+	private Transform myTransform;
+	[System.NonSerialized]
+	public static Animation myAnim;
+
+	public void Awake() {
+		myTransform = transform;
+		myAnim = animation;
+		fixedRotation = myTransform.rotation;
+	}
+
+	public void LateUpdate() {
+		myTransform.rotation = fixedRotation;
+	}
+}

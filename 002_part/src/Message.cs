@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Message {
+	public string text;
+	public Color color;
+}
