@@ -50,6 +50,7 @@ public class PlayerCollider : MonoBehaviour {
 	private SpriteText textIGHelp4;
 
 	public void  Start (){
+		helpIngame = new GameObject[2];
 		playerObj = GameObject.Find ("hip_skin_null").GetComponent("DangerCollider") as DangerCollider;
 		hitAudio = GameObject.Find("hip_skin_null").GetComponent("AudioSource") as AudioSource;
 		charContrObj = GameObject.Find("Player").GetComponent("CharController") as CharController;

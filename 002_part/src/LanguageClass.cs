@@ -10,6 +10,13 @@ public class LanguageClass : MonoBehaviour {
 	private void Awake() {
 		SetupEngStrings();
 		SetupFrenchStrings();
+		if (PlayerPrefs.GetString("language") == "french") {
+			myStrings = frenchStrings;
+			MainMenu.currLang = "french";
+		} else {
+			myStrings = engStrings;
+			MainMenu.currLang = "english";
+		}
 	}
 
 	private void SetupEngStrings()	{
