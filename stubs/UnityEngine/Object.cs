@@ -20,7 +20,7 @@ namespace UnityEngine {
 		}
 
 		public override bool Equals(object other) {
-			return other == null ? destroyed : ReferenceEquals(this, other) && !destroyed;
+			return ReferenceEquals(this, other);
 		}
 
 		public override int GetHashCode() {
