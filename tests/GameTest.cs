@@ -19,11 +19,18 @@ public abstract class GameTest {
 
 	// Runs the host's commands; returns what they printed.
 	protected static string Run(params string[] lines) {
+		return Output(() => {
+			foreach (string line in lines) Commands.Run(line);
+		});
+	}
+
+	// What the action printed.
+	protected static string Output(Action action) {
 		StringWriter output = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(output);
 		try {
-			foreach (string line in lines) Commands.Run(line);
+			action();
 		} finally {
 			Console.SetOut(console);
 		}
