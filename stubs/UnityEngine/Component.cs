@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: the owner object, its transform,
-// the Unity 3 shortcuts (audio, animation, renderer, collider, camera), enabled, coroutines, print.
+// the Unity 3 shortcuts (audio, animation, renderer, collider), enabled, coroutines, print.
 using System;
 using System.Collections;
 
@@ -16,7 +16,6 @@ namespace UnityEngine {
 		public Animation animation { get { return gameObject.animation; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public Camera camera { get { return gameObject.camera; } }
 
 		public override string name {
 			get { return gameObject.name; }

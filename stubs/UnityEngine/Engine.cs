@@ -38,15 +38,15 @@ namespace UnityEngine {
 			return all;
 		}
 
-		private static bool Live(Component c) {
-			return !c.destroyed && c.gameObject.active && c.started && (!(c is Behaviour) || ((Behaviour)c).enabled);
+		private static bool Runs(Component c) {
+			return !c.destroyed && c.gameObject.active && (!(c is Behaviour) || ((Behaviour)c).enabled);
 		}
 
 		// Awake for the components of active objects that have not had it, then Start.
 		public static void Wake() {
 			foreach (Component c in ActiveComponents()) Awake(c);
 			foreach (Component c in ActiveComponents()) {
-				if (c.awoken && !c.started && !c.destroyed && c.gameObject.active && (!(c is Behaviour) || ((Behaviour)c).enabled)) {
+				if (c.awoken && !c.started && Runs(c)) {
 					c.started = true;
 					Send(c, "Start", null);
 				}
@@ -106,7 +106,7 @@ namespace UnityEngine {
 		}
 
 		private static void Broadcast(string method) {
-			foreach (Component c in ActiveComponents()) if (Live(c)) Send(c, method, null);
+			foreach (Component c in ActiveComponents()) if (c.started && Runs(c)) Send(c, method, null);
 		}
 
 		// Each step, pairs of enabled colliders on active objects (of different root objects) that

@@ -9,9 +9,6 @@ namespace UnityEngine {
 		private bool isActive = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") {
-		}
-
 		public GameObject(string name) : this(name, true) {
 		}
 
@@ -65,16 +62,12 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public void SendMessage(string methodName) {
-			SendMessage(methodName, null);
-		}
-
 		public void SendMessage(string methodName, object value) {
 			foreach (Component c in components.ToArray()) Engine.Send(c, methodName, value);
 		}
 
 		public void BroadcastMessage(string methodName) {
-			SendMessage(methodName);
+			SendMessage(methodName, null);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(methodName);
 		}
 

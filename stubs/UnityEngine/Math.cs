@@ -5,12 +5,6 @@ using System.Globalization;
 
 namespace UnityEngine {
 	public struct Vector2 {
-		public float x, y;
-
-		public Vector2(float x, float y) {
-			this.x = x;
-			this.y = y;
-		}
 	}
 
 	public struct Vector3 {
@@ -129,10 +123,6 @@ namespace UnityEngine {
 			Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * Inverse(q);
 			return new Vector3(r.x, r.y, r.z);
 		}
-
-		public override string ToString() {
-			return eulerAngles.ToString();
-		}
 	}
 
 	public static class Mathf {
@@ -175,7 +165,6 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float x, y, width, height;
 	}
 
 	public static class Random {

@@ -31,21 +31,15 @@ namespace UnityEngine {
 			return name;
 		}
 
-		public static Object Instantiate(Object original) {
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			return Instantiate(original, source.transform.position, source.transform.rotation);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			GameObject clone = source.CloneHierarchy(null);
 			clone.name = source.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			Engine.roots.Add(clone);
 			Engine.AwakeHierarchy(clone);
-			if (original is GameObject) return clone;
-			return clone.components[source.components.IndexOf((Component)original)];
+			return clone;
 		}
 
 		public static void Destroy(Object obj) {
