@@ -1,5 +1,6 @@
 // Jobs 9-13: the powers, and the dangers (timed, set off by the player, continuous, cannons), each
 // through a level scene the host builds. The player starts at the origin facing +z.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,7 +9,7 @@ public abstract class DangerTest : GameTest {
 	protected static void Level(params string[] layout) {
 		Run("load Scene_Forest_01");
 		Run(layout);
-		Run("send Level ButtonStart", "hold");
+		Run("run 0.02", "send Level ButtonStart", "hold");
 	}
 
 	protected static Animation Anim(string path) {
@@ -182,7 +183,7 @@ public class TimedDangerTests : DangerTest {
 
 	[Fact]
 	public void RamThrustsOutBlocksThePathThenDrawsBack() {
-		Level("add danger_ram ObjectProperties DangerRam Animation AudioSource at 5 0 0", "set danger_ram onTime 2",
+		Level("add danger_ram ObjectProperties DangerRam Animation AudioSource at 5 0 0", "set danger_ram onTime 2", "set danger_ram offTime 1",
 			"set danger_ram clipOut out", "set danger_ram clipIn in");
 		Run("run 0.1");
 		Assert.True(Anim("danger_ram").IsPlaying("ram_out"));
@@ -196,6 +197,8 @@ public class TimedDangerTests : DangerTest {
 		Assert.True(Anim("danger_ram").IsPlaying("ram_in"));
 		Assert.Equal("in", Get<AudioSource>("danger_ram").clip.name);
 		Assert.True(Props("danger_ram").passable);
+		Run("run 1");
+		Assert.True(Anim("danger_ram").IsPlaying("ram_out"));
 	}
 
 	[Fact]
@@ -264,6 +267,10 @@ public class TimedDangerTests : DangerTest {
 		Assert.Equal(2f, Pos("danger_saw").z);
 		Assert.True(Anim("danger_saw").IsPlaying("sawblade_in"));
 		Assert.False(Get<BoxCollider>("danger_saw/sawblade_root/sawblade_ctrl1").enabled);
+		Assert.Equal(0.2f, Get<AudioSource>("danger_saw").volume);
+		Run("run 5.1");
+		Assert.True(Anim("danger_saw").IsPlaying("sawblade_out"));
+		Assert.Equal(1f, Get<AudioSource>("danger_saw").volume);
 	}
 }
 
@@ -308,9 +315,9 @@ public class TriggeredDangerTests : DangerTest {
 	}
 
 	// A catapult of the type at the origin, under the player, and its path over a bump to 8 units ahead.
-	private static void Catapult(string type, string settings) {
-		Level("add flight iTweenPath", "set flight pathName flight", "set flight nodes 0 0 0 0 2 4 0 0 8",
-			"add danger_catapult ObjectProperties " + type + " Animation AudioSource BoxCollider", "set danger_catapult catPath flight", settings);
+	private static void Catapult(string type, params string[] settings) {
+		Level(new string[] { "add flight iTweenPath", "set flight pathName flight", "set flight nodes 0 0 0 0 2 4 0 0 8",
+			"add danger_catapult ObjectProperties " + type + " Animation AudioSource BoxCollider", "set danger_catapult catPath flight" }.Concat(settings).ToArray());
 	}
 
 	private static void AssertShakesThenFliesAndLands(float shaking, float flying) {
@@ -330,8 +337,9 @@ public class TriggeredDangerTests : DangerTest {
 
 	[Fact]
 	public void CatapultLaunchesThePlayerOnItAtItsTimeAlongItsPath() {
-		Catapult("DangerCatapultPlayer", "set danger_catapult onTime 0.2");
-		AssertShakesThenFliesAndLands(0.1f, 0.4f);
+		Catapult("DangerCatapultPlayer", "set danger_catapult onTime 0.2",
+			"add far_catapult ObjectProperties DangerCatapultPlayer Animation AudioSource BoxCollider at 34 0 0", "set far_catapult onTime 0.1");
+		AssertShakesThenFliesAndLands(0.2f, 0.3f);
 	}
 
 	[Fact]
@@ -423,11 +431,13 @@ public class ContinuousDangerTests : DangerTest {
 			"set danger_saw xSpeed 2", "set danger_saw xDistance 2", "set danger_saw stayTime 0.5");
 		Run("run 0.5");
 		Assert.InRange(Pos("danger_saw").x, 5.01f, 6.9f);
+		Assert.Equal(1f, Get<AudioSource>("danger_saw").volume);
 		Run("run 1.2");
 		Assert.Equal(7f, Pos("danger_saw").x);
 		Run("run 0.6");
 		Assert.InRange(Pos("danger_saw").x, 5.01f, 6.99f);
 		AssertSlowedAndStopped("danger_saw", "danger_saw", "sawblade_spin", 1);
+		Assert.Equal(0f, Get<AudioSource>("danger_saw").volume);
 		float x = Pos("danger_saw").x;
 		Run("run 1");
 		Assert.Equal(x, Pos("danger_saw").x);

@@ -32,17 +32,18 @@ public class LevelTests : GameTest {
 
 	[Fact]
 	public void StartPauseAndResumeHoldTheUsedPowersTimer() {
-		Run("pref PowerSlot1 shield", "load Scene_Forest_02", "run 0.1", "click PanelManager/PanelStart/UI_ButtonStart", "run 0.1");
+		Run("pref PowerSlot1 shield", "load Scene_Forest_03", "run 0.1", "click PanelManager/PanelStart/UI_ButtonStart", "run 0.1");
 		Assert.Equal("PanelIngameUI", Get<UIPanelManager>("PanelManager").currentPanel);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(InitLevel.notStarted);
 		Assert.False(Scenes.Find("PauseObj").active);
+		Assert.False(Scenes.Find("UI_HealthBarFrame3").active);
 
 		Run("click UI_ButtonPower1", "run 0.5", "send Level ButtonPause");
 		PackedSprite timer = Get<PackedSprite>("ButtonPowerTimer1");
 		float frame = timer.frame;
 		Assert.True(frame > 0);
-		Assert.Equal("Forest 2 Paused . . .", Get<SpriteText>("PauseLabel").Text);
+		Assert.Equal("Forest 3 Paused . . .", Get<SpriteText>("PauseLabel").Text);
 		Assert.True(Scenes.Find("PauseObj").active);
 		Assert.Equal(0f, Time.timeScale);
 		Run("run 1");

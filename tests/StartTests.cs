@@ -9,6 +9,7 @@ public class StartTests : GameTest {
 		Assert.Equal(1, PlayerPrefs.GetInt("powerslots"));
 		for (int i = 1; i <= 3; i++) Assert.Equal("none", PlayerPrefs.GetString("PowerSlot" + i));
 		Assert.Equal("TIME:", LanguageClass.myStrings["TIME"]);
+		Assert.EndsWith("Speed increase: 60%", PowersClass.speedInfo);
 
 		Run("pref language french", "load Scene_00_MainMenu", "run 0.02");
 		Assert.Equal("TEMPS :", LanguageClass.myStrings["TIME"]);

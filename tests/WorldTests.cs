@@ -122,7 +122,6 @@ public class EquipTests : GameTest {
 	public void DroppingAPowerOnASlotBuysIt() {
 		Run("pref power 100", "load Scene_00_MainMenu", "run 0.02");
 		Scenes.Find("button_shield").transform.position = new Vector3(5, 0, 0);
-		MainMenu.powerSlotInfoText = PowersClass.shieldInfo;
 		Run("drop button_shield PowerSlot1");
 		Assert.Equal(60, PlayerPrefs.GetInt("power"));
 		Assert.Equal("shield", PlayerPrefs.GetString("PowerSlot1"));

@@ -14,7 +14,7 @@ public class DangerCatapultPlayer : MonoBehaviour {
 	bool catapultUp;
 	string state;
 	float upTime;
-	public static bool inDanger;
+	public bool inDanger;
 	
 	public DangerCatapultPlayer () {
 		this.catPath = string.Empty;

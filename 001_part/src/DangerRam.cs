@@ -38,7 +38,7 @@ public class DangerRam : MonoBehaviour
 		
 		if (changeTime < delayTimer) {
 			if (ramOut) {
-				changeTime += offTime;
+				changeTime = offTime;
 				delayTimer = 0.0F;
 				Animation inAnim = animation;
 				inAnim["ram_in"].speed = CharController.enemySpeedModifier;

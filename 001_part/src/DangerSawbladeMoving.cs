@@ -57,6 +57,7 @@ public class DangerSawbladeMoving : MonoBehaviour {
 		if (stateObj.disabled == false && Time.timeScale == 1.0f) {
 			animation["sawblade_spin"].speed = CharController.enemySpeedModifier;
 			audio.pitch = CharController.enemySpeedModifier;
+			audio.volume = 1;
 		
 			if (Time.timeSinceLevelLoad > delayStartTime) {
 				if (waiting == false) {

@@ -194,6 +194,7 @@ public class DangerSawbladeMovingInout : MonoBehaviour {
 					
 					myCollider.enabled = true;
 					animation.PlayQueued("sawblade_spin");
+					audio.volume = 1;
 					changeTime = stayTime;
 					
 					delayTimer = 0;

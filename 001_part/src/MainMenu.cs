@@ -68,4 +68,18 @@ public class MainMenu : MonoBehaviour {
 		SpriteText slotPriceLabel = GameObject.Find("SlotPriceLabel").GetComponent("SpriteText") as SpriteText;
 		slotPriceLabel.Text = "" + PowersClass.slotCost[PlayerPrefs.GetInt("powerslots")];
 	}
+
+	// The info text of the power whose button is dragged, saved with the slot it is bought on.
+	public static string PowerInfo (string button) {
+		switch (button) {
+			case "button_shield": return PowersClass.shieldInfo;
+			case "button_speed": return PowersClass.speedInfo;
+			case "button_health": return PowersClass.healthInfo;
+			case "button_slowmo": return PowersClass.slowmoInfo;
+			case "button_airwalk": return PowersClass.airwalkInfo;
+			case "button_mini": return PowersClass.miniInfo;
+			case "button_shockwave": return PowersClass.shockInfo;
+		}
+		return "";
+	}
 }

@@ -90,7 +90,7 @@ public class PlayerCollider : MonoBehaviour {
 			textIGHelp3.Text = (string)LanguageClass.myStrings["ig_help_3"];
 			textIGHelp3_2.Text = (string)LanguageClass.myStrings["ig_help_3_2"];
 
-			helpIngame = new GameObject[1];
+			helpIngame = new GameObject[2];
 			helpIngame[0] = GameObject.Find ("UI_Help_3_Ingame") as GameObject;
 			helpIngame[0].SetActiveRecursively(false);
 		}
@@ -100,7 +100,7 @@ public class PlayerCollider : MonoBehaviour {
 			textHelpOk4.Text = (string)LanguageClass.myStrings["help_ok4"];
 			textIGHelp4.Text = (string)LanguageClass.myStrings["ig_help_4"];
 
-			helpIngame = new GameObject[1];
+			helpIngame = new GameObject[2];
 			helpIngame[0] = GameObject.Find ("UI_Help_4_Ingame") as GameObject;
 			helpIngame[0].SetActiveRecursively(false);
 		}

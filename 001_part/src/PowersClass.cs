@@ -60,7 +60,7 @@ public class PowersClass : MonoBehaviour {
 	}
 	public static void SetVarsEng(){
 		shieldInfo = "Will enclose you with a shield, making you untouchable." + "\n\nDuration: " + shieldTime + "s";
-		speedInfo = "Will increase your speed." + "\n\nDuration: " + speedTime + "s" + "\nSpeed increase: " + (speedPower*200) + "%";
+		speedInfo = "Will increase your speed." + "\n\nDuration: " + speedTime + "s" + "\nSpeed increase: " + (speedPower*200).ToString("f0") + "%";
 		healthInfo = "Will replenish your health with " + healthPower + ". Does not give you more than your maximum health.";
 		slowmoInfo = "Will slow down all dangers. (Does not affect moving platforms)" + "\n\nDuration: " + slowmoTime + "s";
 		airwalkInfo = "Will let you walk in the air. You will never fall off a platform when this powerup is active." + "\n\nDuration: " + airwalkTime + "s";
@@ -85,7 +85,7 @@ public class PowersClass : MonoBehaviour {
 	
 	public static void SetVarsFrench(){
 		shieldInfo = "Vous enveloppera d'un bouclier et vous rendra invincible.." + "\n\nDurée: " + shieldTime + "s";
-		speedInfo = "Augmentera votre vitesse." + "\n\nDurée: " + speedTime + "s" + "\nAugmentation de la vitesse: " + (speedPower*200) + "%";
+		speedInfo = "Augmentera votre vitesse." + "\n\nDurée: " + speedTime + "s" + "\nAugmentation de la vitesse: " + (speedPower*200).ToString("f0") + "%";
 		healthInfo = "Restaurera votre santé ( +" + healthPower + " ). Ne peut restaurer plus que la santé maximale.";
 		slowmoInfo = "Ralentira tous les dangers. (N'affecte pas les plates-formes mobiles)" + "\n\nDurée: " + slowmoTime + "s";
 		airwalkInfo = "Vous permettra de marcher dans l'air. Vous ne tomberez jamais d'une plate-forme lorsque ce power-up sera actif." + "\n\nDurée: " + airwalkTime + "s";

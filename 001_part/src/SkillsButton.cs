@@ -9,7 +9,9 @@ public class SkillsButton : MonoBehaviour {
 	{
 		var ev = parms.evt;
 
-		if( ev == EZDragDropEvent.Begin )
+		if( ev == EZDragDropEvent.Begin ) {
 			origPos = transform.position;
+			MainMenu.powerSlotInfoText = MainMenu.PowerInfo(name);
+		}
 	}
 }
