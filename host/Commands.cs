@@ -52,7 +52,7 @@ public static class Commands {
 		case "pref": PlayerPrefs.SetString(t[1], string.Join(" ", t.Skip(2))); break;
 		case "show":
 			Engine.Wake();
-			Show(t[1]);
+			Show(string.Join(" ", t.Skip(1)));
 			break;
 		default: Console.WriteLine("Unknown command: " + t[0]); break;
 		}
@@ -101,9 +101,21 @@ public static class Commands {
 		throw new ArgumentException("No member " + member + " on " + go.name);
 	}
 
-	// A path for an object, a name for a clip, a count for clips, numbers for vectors.
+	// A path for an object, paths for the objects holding an array's components, a name for a clip,
+	// a material or a mesh (blank), a count for clips, numbers for vectors.
 	private static object Value(string value, Type type) {
 		if (type == typeof(GameObject)) return Lookup(value);
+		if (type.IsArray && typeof(Component).IsAssignableFrom(type.GetElementType())) {
+			string[] paths = value.Split(' ');
+			Array components = Array.CreateInstance(type.GetElementType(), paths.Length);
+			for (int i = 0; i < paths.Length; i++) components.SetValue(Lookup(paths[i]).GetComponent(type.GetElementType()), i);
+			return components;
+		}
+		if (type == typeof(Material) || type == typeof(Mesh)) {
+			UnityEngine.Object blank = (UnityEngine.Object)Activator.CreateInstance(type);
+			blank.name = value;
+			return blank;
+		}
 		if (type == typeof(AudioClip)) return new AudioClip(value);
 		if (type == typeof(AudioClip[])) return Enumerable.Range(1, int.Parse(value)).Select(n => new AudioClip("clip_" + n)).ToArray();
 		if (type != typeof(Vector3) && type != typeof(List<Vector3>)) return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
@@ -128,9 +140,12 @@ public static class Commands {
 		foreach (Component c in Components(go)) {
 			List<string> state = new List<string>();
 			BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
-			foreach (FieldInfo f in c.GetType().GetFields(flags)) state.Add(f.Name + "=" + Format(f.GetValue(c)));
-			foreach (PropertyInfo p in c.GetType().GetProperties(flags)) {
-				if (p.GetIndexParameters().Length == 0) state.Add(p.Name + "=" + Format(p.GetValue(c)));
+			// The component's own type, and its bases up to the engine's (a UIBtnChangePanel is a UIButton).
+			for (Type t = c.GetType(); t != null; t = t.BaseType.Namespace == "UnityEngine" ? null : t.BaseType) {
+				foreach (FieldInfo f in t.GetFields(flags)) state.Add(f.Name + "=" + Format(f.GetValue(c)));
+				foreach (PropertyInfo p in t.GetProperties(flags)) {
+					if (p.GetIndexParameters().Length == 0) state.Add(p.Name + "=" + Format(p.GetValue(c)));
+				}
 			}
 			Console.WriteLine("  " + c.GetType().Name + (state.Count > 0 ? ": " + string.Join(", ", state) : ""));
 		}
@@ -138,6 +153,7 @@ public static class Commands {
 
 	private static string Format(object value) {
 		if (value is string) return "\"" + value + "\"";
+		if (value is Material) return ((Material)value).color.ToString();
 		if (value is UnityEngine.Object) return (UnityEngine.Object)value == null ? "null" : ((UnityEngine.Object)value).name;
 		if (value is IEnumerable) return "[" + string.Join(", ", ((IEnumerable)value).Cast<object>().Select(Format)) + "]";
 		if (value is IFormattable) return ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);

@@ -22,7 +22,8 @@ public static class Scenes {
 		"PanelManager/PanelIngameUI/PauseObj/UI_ButtonRetry", "PanelManager/PanelLevelComplete/UI_ButtonEquipMenu",
 		"PanelManager/PanelLevelComplete/UI_ButtonNext", "PanelManager/PanelLevelComplete/UI_ButtonRetry",
 		"PanelManager/PanelLevelFailed/UI_ButtonMainMenu", "PanelManager/PanelLevelFailed/UI_ButtonRetry",
-		"PanelManager/PanelStart/UI_ButtonStart" };
+		"PanelManager/PanelStart/UI_ButtonStart", "PanelManager/PanelIngameUI/UI_ButtonPause",
+		"PanelManager/PanelLevelComplete/UI_ButtonCompleteHelp" };
 	private static readonly string[] levelObjects = {
 		"UI_HealthBarFrame", "UI_HealthBarFrame_small", "UI_HealthBarFrame1", "UI_HealthBarFrame2", "UI_HealthBarFrame3",
 		"levelicon_powerup_grey", "levelicon_powerup", "levelicon_check", "levelicon_heart", "levelicon_star",
@@ -63,6 +64,7 @@ public static class Scenes {
 		MonoBehaviour intro = (MonoBehaviour)Make("Intro", typeof(Intro), typeof(AudioSource)).GetComponent(typeof(Intro));
 		Wire(Make("UIButton_Right", typeof(UIButton)), intro, "Right");
 		Wire(Make("UIButton_Left", typeof(UIButton)), intro, "Left");
+		Wire(Find("UIButton_Locked"), intro, "Right");
 	}
 
 	public static void LevelScene(string scene) {
@@ -91,7 +93,7 @@ public static class Scenes {
 		Make("UI_Camera", typeof(Camera));
 		Make("UI_FPS", typeof(SpriteText), typeof(FPS));
 		Make("UI_HealthBar", typeof(UIProgressBar));
-		Make("UIToggle_Sound", typeof(UIRadioBtn));
+		Wire(Make("UIToggle_Sound", typeof(UIRadioBtn)), init, "ToggleSound");
 		foreach (string power in powers) Make("tempbutton_" + power, typeof(UIButton));
 		for (int i = 1; i <= 3; i++) {
 			Make("UI_ButtonPower" + i, typeof(UIButton));

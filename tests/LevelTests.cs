@@ -39,7 +39,7 @@ public class LevelTests : GameTest {
 		Assert.False(Scenes.Find("PauseObj").active);
 		Assert.False(Scenes.Find("UI_HealthBarFrame3").active);
 
-		Run("click UI_ButtonPower1", "run 0.5", "send Level ButtonPause");
+		Run("click UI_ButtonPower1", "run 0.5", "click UI_ButtonPause");
 		PackedSprite timer = Get<PackedSprite>("ButtonPowerTimer1");
 		float frame = timer.frame;
 		Assert.True(frame > 0);
@@ -72,16 +72,16 @@ public class LevelTests : GameTest {
 	[Fact]
 	public void CompletionHelpSoundToggleAndTutorialOks() {
 		Run("load Scene_Forest_01", "add Tutorial_1 BoxCollider at 0 0 2", "add Tutorial_2 BoxCollider at 0 0 4",
-			"send Level ButtonCompleteHelp");
+			"click UI_ButtonCompleteHelp");
 		Assert.True(Scenes.Find("UI_HelpComplete").active);
-		Run("send Level ButtonCompleteHelp");
+		Run("click UI_ButtonCompleteHelp");
 		Assert.False(Scenes.Find("UI_HelpComplete").active);
 
-		Run("send Level ToggleSound");
+		Run("click UIToggle_Sound");
 		Assert.Equal("off", PlayerPrefs.GetString("sound"));
 		Assert.Equal(1, Get<UIRadioBtn>("UIToggle_Sound").state);
 		Assert.Equal(0f, AudioListener.volume);
-		Run("send Level ToggleSound");
+		Run("click UIToggle_Sound");
 		Assert.Equal("on", PlayerPrefs.GetString("sound"));
 		Assert.Equal(0, Get<UIRadioBtn>("UIToggle_Sound").state);
 		Assert.Equal(1f, AudioListener.volume);
@@ -124,11 +124,12 @@ public class LevelTests : GameTest {
 		Assert.True(Scenes.Find("UIButton_Locked").active);
 		Assert.False(Scenes.Find("UIButton_Right").active);
 		Assert.True(Scenes.Find("UIButton_Left").active);
-		Assert.Contains("Loaded Scene_Ruins_01", Run("send Intro Right"));
+		Assert.DoesNotContain("Loaded", Run("click UIButton_Right"));
+		Assert.Contains("Loaded Scene_Ruins_01", Run("click UIButton_Locked"));
 
 		Run("load Scene_Lava_10", "pref storystart 13", "pref storyend 14", "load Scene_01_Intro", "click UIButton_Right");
 		Assert.Equal("I'M DONE", Get<UIBtnChangePanel>("UIButton_Locked").Text);
-		Assert.Contains("Loaded Scene_00_MainMenu", Run("send Intro Right"));
+		Assert.Contains("Loaded Scene_00_MainMenu", Run("click UIButton_Locked"));
 		Assert.Equal("no", PlayerPrefs.GetString("splash"));
 	}
 
@@ -168,11 +169,14 @@ public class LevelTests : GameTest {
 		Assert.Equal(world, PlayerPrefs.GetInt("selectedworld"));
 	}
 
+	// A world's 10th level completed: its Next button is the Story button; the game is finished on Lava 10.
 	[Theory]
-	[InlineData("Scene_Forest_10", "Scene_Ruins_01", 1, 1, 3, 5)]
-	[InlineData("Scene_Lava_10", "Scene_Lava_10", 3, 10, 10, 14)]
-	public void StoryGoesToTheNextWorldsStories(string from, string next, int world, int level, int start, int end) {
-		Assert.Contains("Loaded Scene_01_Intro", Run("load " + from, "send Level ButtonStory"));
+	[InlineData("Scene_Forest_10", "Scene_Ruins_01", 1, 1, 3, 5, "")]
+	[InlineData("Scene_Lava_10", "Scene_Lava_10", 3, 10, 10, 14, "yes")]
+	public void StoryGoesToTheNextWorldsStories(string from, string next, int world, int level, int start, int end, string finished) {
+		Assert.Contains("Loaded Scene_01_Intro", Run("load " + from, "add FinishCollider BoxCollider at 0 0 3", "send Level ButtonStart", "run 5",
+			"click " + Complete + "UI_ButtonNext"));
+		Assert.Equal(finished, PlayerPrefs.GetString("Finished"));
 		Assert.Equal(next, MainMenu.selectedLevelText);
 		Assert.Equal(world, PlayerPrefs.GetInt("selectedworld"));
 		Assert.Equal(level, PlayerPrefs.GetInt("selectedlevel"));

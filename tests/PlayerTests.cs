@@ -87,7 +87,7 @@ public class PlayerTests : GameTest {
 		Assert.Equal(0.7f, Get<UIProgressBar>("UI_HealthBar").Value, 3);
 		Assert.Equal("30", Text("DamageText"));
 		Assert.Equal("30", Text("DamageText-DropShadow"));
-		Assert.Equal(new Color(1, 0.5f, 0.5f), Get<Renderer>("hip_skin_null").material.color);
+		Assert.Contains("Renderer: enabled=True, material=RGBA(1.000, 0.500, 0.500, 1.000)", Run("show Player/hip_skin_null"));
 		Run("run 0.3");
 		Assert.Equal(Color.white, Get<Renderer>("hip_skin_null").material.color);
 		Run("run 1.5");

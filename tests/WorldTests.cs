@@ -49,6 +49,7 @@ public class CameraAndFacingTests : GameTest {
 		Assert.Equal(-11, camera.position.x, 2);
 		Assert.Equal(9, camera.position.y, 2);
 		Assert.InRange(camera.eulerAngles.y, 120, 136);
+		Assert.StartsWith("Main Camera: active True, position (-11.0, 9.0, 1", Run("show Main Camera"));
 	}
 
 	[Fact]
@@ -149,8 +150,9 @@ public class EquipTests : GameTest {
 
 	[Fact]
 	public void ASlotIsBoughtOnlyOnTheNextFramelessSpot() {
-		Run("pref power 400", "load Scene_00_MainMenu", "drop button_slot PowerSlot3Container");
+		Run("pref power 400", "load Scene_00_MainMenu", "drop button_slot PowerSlot3Container", "drop button_mini PowerSlot3");
 		Assert.Equal(1, PlayerPrefs.GetInt("powerslots"));
+		Assert.Equal("none", PlayerPrefs.GetString("PowerSlot3"));
 		Assert.Equal(400, PlayerPrefs.GetInt("power"));
 		Assert.False(Scenes.Find("PowerSlot3").active);
 		Run("drop button_slot PowerSlot2Container");
@@ -200,35 +202,33 @@ public class MessageTests : GameTest {
 
 // Job 23: the skinned meshes are merged into one renderer on the combiner's object.
 public class SkinnedMeshCombineTests : GameTest {
-	private static SkinnedMeshRenderer Part(string name, int vertices, params Transform[] bones) {
-		SkinnedMeshRenderer smr = (SkinnedMeshRenderer)new GameObject(name).AddComponent(typeof(SkinnedMeshRenderer));
-		smr.bones = bones;
-		smr.sharedMesh = new Mesh();
+	// The part's mesh (set by name: blank) filled with vertices, each weighted to one of the part's bones.
+	private static SkinnedMeshRenderer Part(string path, int vertices) {
+		SkinnedMeshRenderer smr = Get<SkinnedMeshRenderer>(path);
 		smr.sharedMesh.vertices = new Vector3[vertices];
 		smr.sharedMesh.vertices[vertices - 1] = new Vector3(vertices, 0, 0);
 		smr.sharedMesh.normals = new Vector3[vertices];
 		smr.sharedMesh.uv = new Vector2[vertices];
 		smr.sharedMesh.triangles = new int[] { 0, 1, 2 };
-		smr.sharedMesh.bindposes = new Matrix4x4[bones.Length];
+		smr.sharedMesh.bindposes = new Matrix4x4[smr.bones.Length];
 		smr.sharedMesh.boneWeights = new BoneWeight[vertices];
-		for (int i = 0; i < vertices; i++) smr.sharedMesh.boneWeights[i].boneIndex0 = i % bones.Length;
+		for (int i = 0; i < vertices; i++) smr.sharedMesh.boneWeights[i].boneIndex0 = i % smr.bones.Length;
 		return smr;
 	}
 
 	[Fact]
 	public void CombinesTheSkinnedMeshesIntoOneRendererWithTheMaterial() {
-		Transform hip = new GameObject("hip").transform, head = new GameObject("head").transform, arm = new GameObject("arm").transform;
-		SkinnedMeshRenderer body = Part("body", 3, hip, head), hat = Part("hat", 4, arm);
-		GameObject character = new GameObject("character");
-		SkinnedMeshCombine combine = (SkinnedMeshCombine)character.AddComponent(typeof(SkinnedMeshCombine));
-		combine.SMRs = new SkinnedMeshRenderer[] { body, hat };
-		combine.material = new Material();
-		Run("run 0.02");
+		Run("add character SkinnedMeshCombine", "add character/hip", "add character/head", "add character/arm",
+			"add character/body SkinnedMeshRenderer", "set character/body bones character/hip character/head", "set character/body sharedMesh body",
+			"add character/hat SkinnedMeshRenderer", "set character/hat bones character/arm", "set character/hat sharedMesh hat",
+			"set character SMRs character/body character/hat", "set character material skin");
+		SkinnedMeshRenderer body = Part("character/body", 3), hat = Part("character/hat", 4);
+		Assert.Equal("BoneSplit = 2\nBoneSplit = 3\n", Run("run 0.02"));
 
-		SkinnedMeshRenderer merged = (SkinnedMeshRenderer)character.GetComponent(typeof(SkinnedMeshRenderer));
+		SkinnedMeshRenderer merged = Get<SkinnedMeshRenderer>("character");
 		Mesh mesh = merged.sharedMesh;
 		Assert.Equal("character", mesh.name);
-		Assert.Equal(new Transform[] { hip, head, arm }, merged.bones);
+		Assert.Equal(new string[] { "hip", "head", "arm" }, Array.ConvertAll(merged.bones, b => b.name));
 		Assert.Equal(7, mesh.vertices.Length);
 		Assert.Equal(new Vector3(3, 0, 0), mesh.vertices[2]);
 		Assert.Equal(new Vector3(4, 0, 0), mesh.vertices[6]);
@@ -238,7 +238,7 @@ public class SkinnedMeshCombineTests : GameTest {
 		Assert.Equal(3, mesh.bindposes.Length);
 		Assert.Equal(new int[] { 0, 1, 0, 2, 2, 2, 2 }, Array.ConvertAll(mesh.boneWeights, w => w.boneIndex0));
 		Assert.All(mesh.boneWeights, w => Assert.Equal(1, w.weight0));
-		Assert.Same(combine.material, merged.material);
+		Assert.Equal("skin", merged.material.name);
 		Assert.False(body.enabled || hat.enabled);
 		Assert.True(merged.updateWhenOffscreen);
 	}

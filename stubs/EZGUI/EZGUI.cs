@@ -1,6 +1,7 @@
 // Stand-in for the EZGUI plug-in's controls as the game's scripts use them: texts, sprites with a
-// frame animation, buttons that invoke a script's method when clicked, a progress bar, a radio
-// button, the panel manager (it records the panel brought in) and the drag and drop events.
+// frame animation, buttons that invoke a script's method when clicked (a hidden one does nothing),
+// a progress bar, a radio button, the panel manager (it records the panel brought in and shows it)
+// and the drag and drop events.
 using UnityEngine;
 
 public class SpriteText : MonoBehaviour {
@@ -68,19 +69,18 @@ public class UIButton : MonoBehaviour, IUIObject {
 	}
 
 	public void Click() {
-		if (scriptWithMethodToInvoke != null) Engine.Send(scriptWithMethodToInvoke, methodToInvoke, null);
+		if (scriptWithMethodToInvoke != null && gameObject.active) Engine.Send(scriptWithMethodToInvoke, methodToInvoke, null);
 	}
 }
 
-public class UIBtnChangePanel : MonoBehaviour {
-	public string Text = "";
+public class UIBtnChangePanel : UIButton {
 }
 
 public class UIProgressBar : MonoBehaviour {
 	public float Value;
 }
 
-public class UIRadioBtn : MonoBehaviour {
+public class UIRadioBtn : UIButton {
 	public int state;
 
 	public void SetState(int n) {
@@ -93,6 +93,8 @@ public class UIPanelManager : MonoBehaviour {
 
 	public void BringIn(string panelName) {
 		currentPanel = panelName;
+		Transform panel = transform.Find(panelName);
+		if (panel != null) panel.gameObject.SetActiveRecursively(true);
 	}
 }
 

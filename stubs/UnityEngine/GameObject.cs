@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.GameObject: Find by name or by path (only active objects), tags,
-// active and SetActiveRecursively, components by type or by type name, messages.
+// active and SetActiveRecursively, components by type or by type name, messages (not to an
+// inactive object).
 using System;
 using System.Collections.Generic;
 
@@ -63,6 +64,7 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage(string methodName, object value) {
+			if (!active) return;
 			foreach (Component c in components.ToArray()) Engine.Send(c, methodName, value);
 		}
 
