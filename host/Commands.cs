@@ -105,10 +105,11 @@ public static class Commands {
 	// a material or a mesh (blank), a count for clips, numbers for vectors.
 	private static object Value(string value, Type type) {
 		if (type == typeof(GameObject)) return Lookup(value);
-		if (type.IsArray && typeof(Component).IsAssignableFrom(type.GetElementType())) {
+		Type element = type.GetElementType();
+		if (type.IsArray && typeof(Component).IsAssignableFrom(element)) {
 			string[] paths = value.Split(' ');
-			Array components = Array.CreateInstance(type.GetElementType(), paths.Length);
-			for (int i = 0; i < paths.Length; i++) components.SetValue(Lookup(paths[i]).GetComponent(type.GetElementType()), i);
+			Array components = Array.CreateInstance(element, paths.Length);
+			for (int i = 0; i < paths.Length; i++) components.SetValue(Lookup(paths[i]).GetComponent(element), i);
 			return components;
 		}
 		if (type == typeof(Material) || type == typeof(Mesh)) {
