@@ -344,9 +344,11 @@ public class TriggeredDangerTests : DangerTest {
 
 	[Fact]
 	public void ActivatedCatapultLaunchesThePlayerASecondAfterHeStepsOn() {
-		Catapult("DangerCatapultActivated", "set danger_catapult clipLaunch launch");
+		Catapult("DangerCatapultActivated", "set danger_catapult clipLaunch launch", "set danger_catapult size 3 3 3");
 		AssertShakesThenFliesAndLands(0.5f, 0.6f);
 		Assert.Equal("launch", Get<AudioSource>("danger_catapult").clip.name);
+		// Launched once, though he flew over it for a few steps.
+		Assert.InRange(Anim("danger_catapult")["springboard_activate"].normalizedTime, 0.5f, 0.6f);
 	}
 }
 
@@ -382,6 +384,8 @@ public class ContinuousDangerTests : DangerTest {
 		Run("set danger_demolition disabled true", "run 1.1");
 		Assert.True(Anim("danger_demolition").IsPlaying("demolition1"));
 		Assert.Equal(0f, Anim("danger_demolition")["demolition1"].speed);
+		Run("set danger_demolition disabled false", "run 2.1");
+		Assert.True(Anim("danger_demolition").IsPlaying("demolition2"));
 	}
 
 	[Fact]

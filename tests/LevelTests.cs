@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,15 @@ public class LevelTests : GameTest {
 		Assert.Equal("Level_Lava", Get<AudioSource>("Lava_Music").clip.name);
 		Assert.True(Get<AudioSource>("Lava_Music").isPlaying);
 		Assert.Equal("PanelStart", Get<UIPanelManager>("PanelManager").currentPanel);
+
+		// Without the bundles (no SD card) it says so, starts all the same, and Retry loads it again.
+		Application.persistentDataPath = Path.Combine(AppContext.BaseDirectory, "nobundles", "save");
+		string output = Run("load Scene_Forest_01", "run 0.1");
+		Assert.Equal(2, Regex.Matches(output, "No Assets found").Count);
+		Assert.Equal("PanelStart", Get<UIPanelManager>("PanelManager").currentPanel);
+		output = Run("send Level ButtonRetry");
+		Assert.DoesNotContain("Exception", output);
+		Assert.Contains("Loaded Scene_Forest_01", output);
 	}
 
 	[Fact]
@@ -131,6 +142,12 @@ public class LevelTests : GameTest {
 		Assert.Equal("I'M DONE", Get<UIBtnChangePanel>("UIButton_Locked").Text);
 		Assert.Contains("Loaded Scene_00_MainMenu", Run("click UIButton_Locked"));
 		Assert.Equal("no", PlayerPrefs.GetString("splash"));
+
+		// Without the bundles (no SD card) it says so, and the story goes on without its music.
+		Application.persistentDataPath = Path.Combine(AppContext.BaseDirectory, "nobundles", "save");
+		string output = Run("load Scene_01_Intro", "run 0.1");
+		Assert.Contains("No Assets found", output);
+		Assert.DoesNotContain("Exception", output);
 	}
 
 	[Fact]

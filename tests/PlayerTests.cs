@@ -56,6 +56,7 @@ public class PlayerTests : GameTest {
 	[InlineData("add rolling_belt RollingBelt Animation BoxCollider at 0 0 2;set rolling_belt size 1 1 3", "run 0.5;hold;run 2.5", "walk", "(0.0, 0.0, 4.0)", 100)]
 	[InlineData("add ice_start BoxCollider at 0 0 1.2;add ice_stop BoxCollider at 0 0 4", "run 1.3;hold;run 1", "walk", "(0.0, 0.0, 3.4)", 100)]
 	[InlineData("add path_dead BoxCollider at 0 0 2", "run 1", "diecatch", "(0.0, 0.0, 1.0)", 100)]
+	[InlineData("add block_fall BoxCollider at 0 0 2", "run 1", "fall", "(0.0, -2.8, 1.0)", 100)]
 	public void GetsOverObstacles(string layout, string moves, string moveType, string position, int health) {
 		Run(("load Scene_Forest_02;" + layout + ";send Level ButtonStart;" + moves).Split(';'));
 		Assert.Equal(moveType, CharController.moveType);
@@ -146,6 +147,9 @@ public class PlayerTests : GameTest {
 	[Fact]
 	public void CompletingALevelScoresSavesTheBadgesTheStashAndTheAreasAndUnlocksTheNext() {
 		foreach (int level in LevelsClass.dangerList) if (level != 12) PlayerPrefs.SetString("DangerFound_" + level, "yes");
+		// Every other level done, the other worlds' achievements won with their last level.
+		for (int level = 1; level <= 40; level++) if (level != 12) PlayerPrefs.SetString((level - 1) / 10 + 1 + "_" + ((level - 1) % 10 + 1) + "_Done", "yes");
+		foreach (string key in new[] { "achive1", "achive3", "achive4" }) PlayerPrefs.SetString(key, "yes");
 		Run("pref dangerareas 8", "load Scene_Ruins_02", "add acorn_10 Acorn Animation AudioSource BoxCollider at 0 0 2",
 			"set acorn_10 tag acorn", "set acorn_10 myTag acorn_ruins2_a", "add path_hidden AudioSource BoxCollider at 0 0 3",
 			"add path_dangr AudioSource BoxCollider at 0 0 4", "add FinishCollider BoxCollider at 0 0 5",
@@ -156,7 +160,7 @@ public class PlayerTests : GameTest {
 		Assert.Equal(1468, PlayerPrefs.GetInt("power"));
 		Assert.Equal(14, PlayerPrefs.GetInt("locked"));
 		Assert.Equal("NEW!", Text("LabelNew0"));
-		foreach (string key in new[] { "2_2_Done", "2_2_Time", "2_2_Heart", "2_2_Star", "acorn_ruins2_a", "HiddenFound_12", "DangerFound_12", "achive6", "achive7", "achive8", "achive12", "achive23" })
+		foreach (string key in new[] { "2_2_Done", "2_2_Time", "2_2_Heart", "2_2_Star", "acorn_ruins2_a", "HiddenFound_12", "DangerFound_12", "achive2", "achive5", "achive6", "achive7", "achive8", "achive12", "achive23" })
 			Assert.Equal("yes", PlayerPrefs.GetString(key));
 		Assert.Equal(1, PlayerPrefs.GetInt("hiddenareas"));
 		Assert.Equal(9, PlayerPrefs.GetInt("dangerareas"));

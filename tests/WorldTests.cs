@@ -84,10 +84,11 @@ public class CameraAndFacingTests : GameTest {
 	[InlineData("PowerupShield")]
 	[InlineData("PowerupShockwave")]
 	public void FrozenObjectKeepsItsRotationWhileThePlayerTurns(string type) {
-		Run("load Scene_Forest_01", "add Player/frozen " + type + " Animation turn 30", "run 0.02");
+		Run("load Scene_Forest_01", "add Player/frozen " + type + " Animation turn 30", "add Player/frozen2 " + type + " Animation turn 60", "run 0.02");
 		Scenes.Find("Player").transform.eulerAngles = new Vector3(0, 90, 0);
 		Run("run 0.02");
 		Assert.Equal(30, Scenes.Find("Player/frozen").transform.eulerAngles.y, 1);
+		Assert.Equal(60, Scenes.Find("Player/frozen2").transform.eulerAngles.y, 1);
 	}
 }
 
@@ -213,6 +214,7 @@ public class SkinnedMeshCombineTests : GameTest {
 		smr.sharedMesh.bindposes = new Matrix4x4[smr.bones.Length];
 		smr.sharedMesh.boneWeights = new BoneWeight[vertices];
 		for (int i = 0; i < vertices; i++) smr.sharedMesh.boneWeights[i].boneIndex0 = i % smr.bones.Length;
+		for (int i = 0; i < vertices; i++) smr.sharedMesh.boneWeights[i].boneIndex1 = (i + 1) % smr.bones.Length;
 		return smr;
 	}
 
@@ -237,6 +239,7 @@ public class SkinnedMeshCombineTests : GameTest {
 		Assert.Equal(new int[] { 0, 1, 2, 3, 4, 5 }, mesh.triangles);
 		Assert.Equal(3, mesh.bindposes.Length);
 		Assert.Equal(new int[] { 0, 1, 0, 2, 2, 2, 2 }, Array.ConvertAll(mesh.boneWeights, w => w.boneIndex0));
+		Assert.Equal(new int[] { 1, 0, 1, 2, 2, 2, 2 }, Array.ConvertAll(mesh.boneWeights, w => w.boneIndex1));
 		Assert.All(mesh.boneWeights, w => Assert.Equal(1, w.weight0));
 		Assert.Equal("skin", merged.material.name);
 		Assert.False(body.enabled || hat.enabled);

@@ -986,8 +986,8 @@ public class CharController : MonoBehaviour {
 	}
 	
 	public void ActivateMini(){
-		activePower++;
 		if (timerMini == 0) {
+			activePower++;
 			timerMini = Time.time + PowersClass.miniTime;
 			audio.PlayOneShot(miniPowerClip);
 			miniLerpCount = 1;
@@ -1158,19 +1158,19 @@ public class CharController : MonoBehaviour {
 					playerTransform.eulerAngles = new Vector3(0, 270, 0);
 				} else if (x < 0.55f){
 					SetEulerY(261);
-				} else if (x < 0.5f){
+				} else if (x < 0.6f){
 					SetEulerY(252);
 				} else if (x < 0.65f){
 					SetEulerY(243);
-				} else if (x < 0.6f){
+				} else if (x < 0.7f){
 					SetEulerY(234);
 				} else if (x < 0.75f){
 					SetEulerY(225);
-				} else if (x < 0.7f){
+				} else if (x < 0.8f){
 					SetEulerY(216);
 				} else if (x < 0.85f){
 					SetEulerY(207);
-				} else if (x < 0.8f){
+				} else if (x < 0.9f){
 					SetEulerY(198);
 				} else if (x < 0.95f){
 					SetEulerY(189);
@@ -1404,7 +1404,7 @@ public class CharController : MonoBehaviour {
 				}
 				if (totalWorldComplete3 == 10) PlayerPrefs.SetString("achive4", "yes");
 			}
-			if ((totalWorldComplete + totalWorldComplete1 + totalWorldComplete2 + totalWorldComplete3) == 40){
+			if (PlayerPrefs.GetString("achive1") == "yes" && PlayerPrefs.GetString("achive2") == "yes" && PlayerPrefs.GetString("achive3") == "yes" && PlayerPrefs.GetString("achive4") == "yes"){
 				PlayerPrefs.SetString("achive5", "yes");
 			}
 		

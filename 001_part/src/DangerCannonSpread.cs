@@ -15,6 +15,7 @@ public class DangerCannonSpread : MonoBehaviour {
 
 	public DangerCannonSpread () {
 		intervalTime = 2.0f;
+		spawnDistance = 0.5f;
 	}
 	
 	public void Awake () {

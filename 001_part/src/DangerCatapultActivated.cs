@@ -37,6 +37,7 @@ public class DangerCatapultActivated : MonoBehaviour {
 			iTween.MoveTo(CharController.playerTransform.gameObject, iTween.Hash("path", iTweenPath.GetPath(CharController.catapultPath), "speed", 20, "easetype", "linear", "oncomplete", "EndTween", "movetopath", false)); 
 			CharController.moveType = "flying";
 			CharController.playerTransform.animation.CrossFade("fly");
+			activated = false;
 		}
 		else if(!inDanger && this.animation.IsPlaying("springboard_loop")){
 			animation.Stop();

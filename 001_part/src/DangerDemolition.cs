@@ -34,6 +34,8 @@ public class DangerDemolition : MonoBehaviour {
 				this.audio.volume = 0;
 			}else{
 				this.audio.volume = 1;
+				if(root.animation["demolition1"].speed == 0) root.animation["demolition1"].speed = CharController.enemySpeedModifier+swingSpeedModifier;
+				if(root.animation["demolition2"].speed == 0) root.animation["demolition2"].speed = CharController.enemySpeedModifier+swingSpeedModifier;
 				if(root.animation.isPlaying == false){
 					if(state as string == "demo1"){
 						root.animation["demolition1"].speed = CharController.enemySpeedModifier+swingSpeedModifier;

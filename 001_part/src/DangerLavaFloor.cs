@@ -42,6 +42,7 @@ public class DangerLavaFloor : MonoBehaviour
 	{
 		if (other.name == "Player") {
 			inDanger = false;
+			stateObj.damage = 0;
 			audio.Stop();
 		} 
 	}

@@ -31,6 +31,7 @@ public class DangerSawbladeAround1 : MonoBehaviour
 			Animation rootAnim = myTrans.root.animation;
 			rootAnim["sawblade_around1"].speed = CharController.enemySpeedModifier * speed;
 			audio.pitch = CharController.enemySpeedModifier;
+			audio.volume = 1;
 		} 
 	}
 }

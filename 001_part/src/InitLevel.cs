@@ -323,11 +323,11 @@ public class InitLevel : MonoBehaviour
 	{
 		www = new WWW("file:///" + Application.persistentDataPath + "/../assetbundles/Lightmap_" + level + ".unity3d");
 		yield return www;
-		if (www == null)
+		if (www.assetBundle == null)
 		{
 			Debug.Log("No Assets found, make sure SD card is inserted and mounted properly.");
 		}
-		lmObject = (www.assetBundle.Load("LightmapFar-0") as Texture2D);
+		lmObject = (www.assetBundle?.Load("LightmapFar-0") as Texture2D);
 		lightmaparray = LightmapSettings.lightmaps;
 		LightmapData lightmapData = new LightmapData();
 		for (int i = 0; i < lightmaparray.Length; i++)
@@ -336,19 +336,19 @@ public class InitLevel : MonoBehaviour
 			lightmaparray[i] = lightmapData;
 		}
 		LightmapSettings.lightmaps = lightmaparray;
-		www.assetBundle.Unload(false);
+		www.assetBundle?.Unload(false);
 		if (!paused)
 		{
 			www = new WWW("file:///" + Application.persistentDataPath + "/../assetbundles/M_" + worldText + ".unity3d");
 			yield return www;
-			if (www == null)
+			if (www.assetBundle == null)
 			{
 				Debug.Log("No Assets found, make sure SD card is inserted and mounted properly.");
 			}
-			CharController.worldMusic.audio.clip = (AudioClip)www.assetBundle.Load("Level_" + worldText);
+			CharController.worldMusic.audio.clip = (AudioClip)www.assetBundle?.Load("Level_" + worldText);
 			CharController.worldMusic.audio.Play();
 		}
-		www.assetBundle.Unload(false);
+		www.assetBundle?.Unload(false);
 		if (!paused && !CharController.dead && !CharController.endFinished)
 		{
 			pnlMgr.BringIn("PanelStart");
@@ -430,7 +430,7 @@ public class InitLevel : MonoBehaviour
 	{
 		ShowInterstitial();
 		LoadingHints();
-		www.assetBundle.Unload(true);
+		www.assetBundle?.Unload(true);
 		Application.LoadLevel(MainMenu.selectedLevelText);
 	}
 
@@ -478,7 +478,7 @@ public class InitLevel : MonoBehaviour
 	{
 		ShowInterstitial();
 		LoadingHints();
-		www.assetBundle.Unload(true);
+		www.assetBundle?.Unload(true);
 		MainMenu.selectedLevel++;
 		if (MainMenu.selectedLevelText == "Scene_Forest_09")
 		{
@@ -524,7 +524,7 @@ public class InitLevel : MonoBehaviour
 	public virtual void ButtonMainMenu()
 	{
 		LoadingHints();
-		www.assetBundle.Unload(true);
+		www.assetBundle?.Unload(true);
 		MainMenu.gotoLevelSelect = true;
 		Application.LoadLevel("Scene_00_MainMenu");
 	}

@@ -76,7 +76,7 @@ public class Intro : MonoBehaviour {
 		wwwIntro = new WWW("file:///"+Application.persistentDataPath+"/../assetbundles/M_Home.unity3d");
         yield return wwwIntro;
 
-		if(wwwIntro == null) print("No Assets found, make sure SD card is inserted and mounted properly.");
+		if(wwwIntro.assetBundle == null) { print("No Assets found, make sure SD card is inserted and mounted properly."); yield break; }
         print(wwwIntro.assetBundle.mainAsset.name);
 		audio.clip = wwwIntro.assetBundle.Load("Home_Screen_Loop-02") as AudioClip;
 		audio.time = MainMenu.menuMusicPos;

@@ -253,8 +253,9 @@ public class PlayerCollider : MonoBehaviour {
 					CharController.speedStep = 0;
 				} else if (other.name == "ice_start") {
 					CharController.groundFriction = CharController.groundFriction + ICE_FRICTION;
-				} else if (other.name == "block_fall") Fall();
-			} else if (other.name.IndexOf("stop") != -1) {
+				}
+			} else if (other.name == "block_fall") Fall();
+			else if (other.name.IndexOf("stop") != -1) {
 				if(other.name.IndexOf("fall") != -1) {
 					if(CharController.moveType == "fall" || CharController.moveType == "flying") {
 						if(CharController.moveType == "fall") {
@@ -381,6 +382,7 @@ public class PlayerCollider : MonoBehaviour {
 				other.transform.animation.Play("acorn_taken");
 				CharController.acornStash = (int)(CharController.acornStash + float.Parse(other.name.Substring(6), System.Globalization.CultureInfo.InvariantCulture));
 				other.audio.Play();
+				if (acornTaken) acornObj.SetActiveRecursively(false);
 				acornTaken = true;
  				acornObj = other.gameObject;
  				
@@ -456,8 +458,8 @@ public class PlayerCollider : MonoBehaviour {
 			if (isMoving) {
 				var tempMoving = other.gameObject.GetComponent("MovingBlock") as MovingBlock;
 				var isDangerous = false;
-				if (tempMoving.xSpeed != 0) if (myTransform.forward.x == 0) isDangerous = true;
-				if (tempMoving.zSpeed != 0) if (myTransform.forward.z == 0) isDangerous = true;
+				if (tempMoving.xSpeed != 0) if (myTransform.forward.x < 0.01f && myTransform.forward.x > -0.01f) isDangerous = true;
+				if (tempMoving.zSpeed != 0) if (myTransform.forward.z < 0.01f && myTransform.forward.z > -0.01f) isDangerous = true;
 				if (!isDangerous) {
 					movingBlockCounter --;
 					isMoving = false;

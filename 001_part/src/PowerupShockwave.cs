@@ -4,8 +4,7 @@ using UnityEngine;
 public class PowerupShockwave : MonoBehaviour
 {
 	private Quaternion fixedRotation;
-	[System.NonSerialized]
-	public static Transform myTransform;
+	private Transform myTransform;
 	[System.NonSerialized]
 	public static Animation myAnim;
 

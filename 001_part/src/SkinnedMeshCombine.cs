@@ -67,6 +67,9 @@ public class SkinnedMeshCombine : MonoBehaviour {
 			{
 				weights[bCount[1]] = i.sharedMesh.boneWeights[b];
 				weights[bCount[1]].boneIndex0 += boneSplit;
+				weights[bCount[1]].boneIndex1 += boneSplit;
+				weights[bCount[1]].boneIndex2 += boneSplit;
+				weights[bCount[1]].boneIndex3 += boneSplit;
 				weights[bCount[1]].weight0 = 1;
 				bCount[1] += 1;
 			}

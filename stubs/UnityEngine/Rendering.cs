@@ -34,6 +34,9 @@ namespace UnityEngine {
 
 	public struct BoneWeight {
 		public int boneIndex0;
+		public int boneIndex1;
+		public int boneIndex2;
+		public int boneIndex3;
 		public float weight0;
 	}
 
