@@ -37,7 +37,7 @@ public class CameraFollowTetris : MonoBehaviour
 			newPosition.y = Mathf.Lerp(transform.position.y, target.position.y + 9, Time.deltaTime * damping);
 			transform.position = newPosition;
 			newPosition = transform.position;
-			newPosition.z = Mathf.Lerp(transform.position.z, target.transform.position.z + 4, Time.deltaTime * damping);
+			newPosition.z = Mathf.Lerp(transform.position.z, target.position.z + 4, Time.deltaTime * damping);
 			transform.position = newPosition;
 			var rotation = Quaternion.LookRotation (target.position - (this.transform.position));
 			transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * lookDamping);

@@ -157,26 +157,26 @@ public class CharController : MonoBehaviour {
 		if( MainMenu.selectedLevelText.IndexOf("Snow") != -1 ){
 			stepLeft = stepSnowLeft;
 			stepRight = stepSnowRight;
-			worldMusic = GameObject.Find("Snow_Music") as GameObject;
+			worldMusic = GameObject.Find("Snow_Music");
 		}
 		if( MainMenu.selectedLevelText.IndexOf("Forest") != -1 ){
 			stepLeft = stepForestLeft;
 			stepRight = stepForestRight;
-			worldMusic = GameObject.Find("Forest_Music") as GameObject;
+			worldMusic = GameObject.Find("Forest_Music");
 		}
 		if( MainMenu.selectedLevelText.IndexOf("Ruins") != -1 ){
 			stepLeft = stepRuinsLeft;
 			stepRight = stepRuinsRight;
-			worldMusic = GameObject.Find("Ruins_Music") as GameObject;
+			worldMusic = GameObject.Find("Ruins_Music");
 		}
 		if( MainMenu.selectedLevelText.IndexOf("Lava") != -1 ){
 			stepLeft = stepLavaLeft;
 			stepRight = stepLavaRight;
-			worldMusic = GameObject.Find("Lava_Music") as GameObject;
+			worldMusic = GameObject.Find("Lava_Music");
 		}
 
 		panelMgr2 = GameObject.Find("PanelManager").GetComponent("UIPanelManager") as UIPanelManager;
-        panelLevelComplete = GameObject.Find("PanelLevelComplete") as GameObject;
+        panelLevelComplete = GameObject.Find("PanelLevelComplete");
 
 		playerBreath = GameObject.Find("Player_Breath").GetComponent("EllipsoidParticleEmitter") as ParticleEmitter;
 
@@ -198,19 +198,19 @@ public class CharController : MonoBehaviour {
 		newBadgeText[4] = GameObject.Find("LabelNew4").GetComponent("SpriteText") as SpriteText;
 		levelFailedLabel1 = GameObject.Find("LevelFailedLabel1").GetComponent("SpriteText") as SpriteText;
 
-		btnPower1Prefab = GameObject.Find("UI_ButtonPower1") as GameObject;
+		btnPower1Prefab = GameObject.Find("UI_ButtonPower1");
 		btnPower1 = btnPower1Prefab.GetComponent("UIButton") as UIButton;
-		btnPower2Prefab = GameObject.Find("UI_ButtonPower2") as GameObject;
+		btnPower2Prefab = GameObject.Find("UI_ButtonPower2");
 		btnPower2 = btnPower2Prefab.GetComponent("UIButton") as UIButton;
-		btnPower3Prefab = GameObject.Find("UI_ButtonPower3") as GameObject;
+		btnPower3Prefab = GameObject.Find("UI_ButtonPower3");
 		btnPower3 = btnPower3Prefab.GetComponent("UIButton") as UIButton;
 
-		levelIconPowerGrey = GameObject.Find("levelicon_powerup_grey") as GameObject;
-		levelIconPower = GameObject.Find("levelicon_powerup") as GameObject;
-		levelIconDone = GameObject.Find("levelicon_check") as GameObject;
-		levelIconHeart = GameObject.Find("levelicon_heart") as GameObject;
-		levelIconStar = GameObject.Find("levelicon_star") as GameObject;
-		levelIconTime = GameObject.Find("levelicon_time") as GameObject;
+		levelIconPowerGrey = GameObject.Find("levelicon_powerup_grey");
+		levelIconPower = GameObject.Find("levelicon_powerup");
+		levelIconDone = GameObject.Find("levelicon_check");
+		levelIconHeart = GameObject.Find("levelicon_heart");
+		levelIconStar = GameObject.Find("levelicon_star");
+		levelIconTime = GameObject.Find("levelicon_time");
 		
 		CharController theControl = GameObject.Find("Player").GetComponent("CharController") as CharController;
 		UIButton instantiatedButton = null;

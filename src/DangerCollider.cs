@@ -26,14 +26,14 @@ public class DangerCollider : MonoBehaviour {
 	public static GameObject healthBar3;
 
 	public virtual void Start () {
-		playerRenderer = (this as Component).renderer as Renderer;
-		damageText = GameObject.Find("DamageText") as GameObject;
-		dropShadow = GameObject.Find("DamageText-DropShadow") as GameObject;
-		healthBar1 = GameObject.Find("UI_HealthBarFrame1") as GameObject;
-		healthBar2 = GameObject.Find("UI_HealthBarFrame2") as GameObject;
-		healthBar3 =  GameObject.Find("UI_HealthBarFrame3") as GameObject;
-		anim = (this as Component).transform.root.transform;
-		myTrans = (this as Component).transform;
+		playerRenderer = renderer;
+		damageText = GameObject.Find("DamageText");
+		dropShadow = GameObject.Find("DamageText-DropShadow");
+		healthBar1 = GameObject.Find("UI_HealthBarFrame1");
+		healthBar2 = GameObject.Find("UI_HealthBarFrame2");
+		healthBar3 =  GameObject.Find("UI_HealthBarFrame3");
+		anim = transform.root;
+		myTrans = transform;
 		damageTextTransform = damageText.transform;
 		dropShadowTransform = dropShadow.transform;
 		damageTextTimer = 0;
@@ -115,7 +115,7 @@ public class DangerCollider : MonoBehaviour {
 				CharController.playerHits++;
 		    	audio.Play();
 		    	CharController.speedStep=0;
-		    	playerRenderer.renderer.material.color = new Color(1, 0.5f, 0.5f);
+		    	playerRenderer.material.color = new Color(1, 0.5f, 0.5f);
 		    	CharController.health-=dmg;
 		    	CharController.healthInst.Value = CharController.health / (PlayerPrefs.GetInt("health"));
 			}

@@ -6,7 +6,7 @@ public class DangerDemolition : MonoBehaviour {
 	public float delayStartTime;
 	ObjectProperties stateObj;
 	GameObject root;
-	System.Object state;
+	string state;
 	public float swingSpeedModifier;
 	
 	public DangerDemolition () {
@@ -37,11 +37,11 @@ public class DangerDemolition : MonoBehaviour {
 				if(root.animation["demolition1"].speed == 0) root.animation["demolition1"].speed = CharController.enemySpeedModifier+swingSpeedModifier;
 				if(root.animation["demolition2"].speed == 0) root.animation["demolition2"].speed = CharController.enemySpeedModifier+swingSpeedModifier;
 				if(root.animation.isPlaying == false){
-					if(state as string == "demo1"){
+					if(state == "demo1"){
 						root.animation["demolition1"].speed = CharController.enemySpeedModifier+swingSpeedModifier;
 						root.animation.Play("demolition1");
 						state = "demo2";
-					}else if(state as string == "demo2"){
+					}else if(state == "demo2"){
 						root.animation["demolition2"].speed = CharController.enemySpeedModifier+swingSpeedModifier;
 						root.animation.Play("demolition2");
 						state = "demo1";

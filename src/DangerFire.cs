@@ -20,8 +20,8 @@ public class DangerFire : MonoBehaviour
 		myCollider = collider;
 		stateObj = gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		stateObj.dealingDamage = false;
-		inCore = transform.Find("InnerCore").gameObject as GameObject;
-		outCore = transform.Find("OuterCore").gameObject as GameObject;
+		inCore = transform.Find("InnerCore").gameObject;
+		outCore = transform.Find("OuterCore").gameObject;
 		inCore.active = false;
 		outCore.active = false;
 		changeTime = delayStartTime;

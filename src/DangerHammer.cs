@@ -15,7 +15,7 @@ public class DangerHammer : MonoBehaviour
 	{
 		stateObj = gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		stateObj.dealingDamage = false;
-		hammerHead = transform.Find("danger_Hammare_root/danger_Hammare_rotate/danger_Hammare_hit").gameObject as GameObject;
+		hammerHead = transform.Find("danger_Hammare_root/danger_Hammare_rotate/danger_Hammare_hit").gameObject;
 		changeTime = delayStartTime;
 		delayTimer = 0.0F;
 	}

@@ -13,7 +13,7 @@ public class DangerLavaRising : MonoBehaviour
 	{
 		stateObj = transform.root.gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		speed = 0.07f;
-		myAnim = transform.root.transform;
+		myAnim = transform.root;
 		Animation risingAnim = myAnim.animation;
 		risingAnim["lava_rising"].speed = speed;
 		playerObj = GameObject.Find("hip_skin_null").GetComponent("DangerCollider") as DangerCollider;

@@ -20,7 +20,7 @@ public class DangerRock : MonoBehaviour
 	public virtual void  Awake ()
 	{
 		stateObj = gameObject.GetComponent("ObjectProperties") as ObjectProperties;
-		stoneCtrl = transform.Find("/danger_rock/danger_Sten_root/danger_Sten_ctrl").gameObject as GameObject;
+		stoneCtrl = transform.Find("/danger_rock/danger_Sten_root/danger_Sten_ctrl").gameObject;
 		stoneCtrl.audio.time = 1;
 		stateObj.dealingDamage = true;
 		stoneStage = 1;

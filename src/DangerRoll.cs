@@ -13,7 +13,7 @@ public class DangerRoll : MonoBehaviour
 	public virtual void  Awake ()
 	{
 		stateObj = gameObject.GetComponent("ObjectProperties") as ObjectProperties;
-		rollCtrl = transform.Find("danger_Rulle_root/danger_Rulle_ctrl/danger_Rulle_Collider").gameObject as GameObject;
+		rollCtrl = transform.Find("danger_Rulle_root/danger_Rulle_ctrl/danger_Rulle_Collider").gameObject;
 		rollCtrl.audio.time = 1;
 		stateObj.dealingDamage = true;
 		rollStage = 2;

@@ -11,7 +11,7 @@ public class DangerWaterRising : MonoBehaviour {
 	{
 		stateObj = gameObject.transform.root.gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		speed = 0.06f;
-		myAnim = gameObject.transform.root.transform;
+		myAnim = gameObject.transform.root;
 		
 		myAnim.animation["water_rising"].speed = speed;
 	}

@@ -18,7 +18,7 @@ public class FPS : MonoBehaviour
 
     // Find the text used for the display
     public virtual void Awake () {
-        fps = GameObject.Find("UI_FPS") as GameObject;
+        fps = GameObject.Find("UI_FPS");
         fpsInst = fps.GetComponent("SpriteText") as SpriteText;
     }
     

@@ -201,29 +201,29 @@ public class InitLevel : MonoBehaviour
 		SetIngameTextObjects();
 		hintLabel = (GameObject.Find("label_hint").GetComponent("SpriteText") as SpriteText);
 		mainHintLabel = (GameObject.Find("label_main_hint").GetComponent("SpriteText") as SpriteText);
-		nextButton = (GameObject.Find("UI_ButtonNext") as GameObject);
-		pauseObj = (GameObject.Find("PauseObj") as GameObject);
+		nextButton = GameObject.Find("UI_ButtonNext");
+		pauseObj = GameObject.Find("PauseObj");
 		if (MainMenu.selectedLevelText == "Scene_Lava_10")
 		{
 			nextButton.active = false;
 		}
-		shieldPrefab = (GameObject.Find("powerup_shield") as GameObject);
+		shieldPrefab = GameObject.Find("powerup_shield");
 		shieldPrefab.SetActiveRecursively(false);
-		shockwavePrefab = (GameObject.Find("powerup_shockwave") as GameObject);
+		shockwavePrefab = GameObject.Find("powerup_shockwave");
 		shockwavePrefab.SetActiveRecursively(false);
-		slowmoPrefab = (GameObject.Find("powerup_slowmo") as GameObject);
+		slowmoPrefab = GameObject.Find("powerup_slowmo");
 		slowmoPrefab.SetActiveRecursively(false);
-		wingsPrefab = (GameObject.Find("powerup_airwalk") as GameObject);
+		wingsPrefab = GameObject.Find("powerup_airwalk");
 		wingsPrefab.SetActiveRecursively(false);
-		speedPrefab = (GameObject.Find("powerup_speed") as GameObject);
-		healthPrefab = (GameObject.Find("powerup_health") as GameObject);
+		speedPrefab = GameObject.Find("powerup_speed");
+		healthPrefab = GameObject.Find("powerup_health");
 		healthPrefab.SetActiveRecursively(false);
 		timeLabel = (GameObject.Find("UI_Time").GetComponent("SpriteText") as SpriteText);
 		pnlMgr = (GameObject.Find("PanelManager").GetComponent("UIPanelManager") as UIPanelManager);
-		powerupObj = (GameObject.FindWithTag("powerup") as GameObject);
-		healthbar = (GameObject.Find("UI_HealthBarFrame") as GameObject);
-		healthbarSmall = (GameObject.Find("UI_HealthBarFrame_small") as GameObject);
-		helpComplete = (GameObject.Find("UI_HelpComplete") as GameObject);
+		powerupObj = GameObject.FindWithTag("powerup");
+		healthbar = GameObject.Find("UI_HealthBarFrame");
+		healthbarSmall = GameObject.Find("UI_HealthBarFrame_small");
+		helpComplete = GameObject.Find("UI_HelpComplete");
 		helpComplete.SetActiveRecursively(false);
 		toggleSoundObj = (GameObject.Find("UIToggle_Sound").GetComponent("UIRadioBtn") as UIRadioBtn);
 		dangers = GameObject.FindGameObjectsWithTag("danger");

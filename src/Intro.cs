@@ -41,11 +41,11 @@ public class Intro : MonoBehaviour {
 	public virtual void Awake () {
 		panelMgr = GameObject.Find("UIPanelManager").GetComponent("UIPanelManager") as UIPanelManager;
 		
-		buttonRight = GameObject.Find("UIButton_Right") as GameObject;
-		buttonLeft = GameObject.Find("UIButton_Left") as GameObject;
-		buttonLocked = GameObject.Find("UIButton_Locked") as GameObject;
+		buttonRight = GameObject.Find("UIButton_Right");
+		buttonLeft = GameObject.Find("UIButton_Left");
+		buttonLocked = GameObject.Find("UIButton_Locked");
 		
-		loadObj = GameObject.Find("LoadingObjects") as GameObject;
+		loadObj = GameObject.Find("LoadingObjects");
 		
 		GetMainTextObjects();
 		SetMainTextObjects();

@@ -59,7 +59,7 @@ public class MainMenu : MonoBehaviour {
 
 		creditsLabel = GameObject.Find("CreditsLabel").GetComponent("SpriteText") as SpriteText;
 		creditsLabel.Text = "x "+PlayerPrefs.GetInt("power");
-		equipBuyObj = GameObject.Find("EquipBuy") as GameObject;
+		equipBuyObj = GameObject.Find("EquipBuy");
 		equipBuyObj.SetActiveRecursively(false);
 		RefreshPrices();
 	}

@@ -55,7 +55,7 @@ public class PlayerCollider : MonoBehaviour {
 		hitAudio = GameObject.Find("hip_skin_null").GetComponent("AudioSource") as AudioSource;
 		charContrObj = GameObject.Find("Player").GetComponent("CharController") as CharController;
 		
-		infoDropShadow = GameObject.Find ("InfoText-DropShadow") as GameObject;
+		infoDropShadow = GameObject.Find ("InfoText-DropShadow");
 		infoDropShadowTransform = infoDropShadow.transform;
 		Vector3 shadowPosition = infoDropShadowTransform.position;
 		shadowPosition.x = shadowPosition.x + 0.02f;
@@ -75,8 +75,8 @@ public class PlayerCollider : MonoBehaviour {
 			textIGHelp2.Text = (string)LanguageClass.myStrings["ig_help_2"];
 
 			helpIngame = new GameObject[2];
-			helpIngame[0] = GameObject.Find ("UI_Help_1_Ingame") as GameObject;
-			helpIngame[1] = GameObject.Find ("UI_Help_2_Ingame") as GameObject;
+			helpIngame[0] = GameObject.Find ("UI_Help_1_Ingame");
+			helpIngame[1] = GameObject.Find ("UI_Help_2_Ingame");
 			
 			helpIngame[0].SetActiveRecursively(false);
 			helpIngame[1].SetActiveRecursively(false);
@@ -91,7 +91,7 @@ public class PlayerCollider : MonoBehaviour {
 			textIGHelp3_2.Text = (string)LanguageClass.myStrings["ig_help_3_2"];
 
 			helpIngame = new GameObject[2];
-			helpIngame[0] = GameObject.Find ("UI_Help_3_Ingame") as GameObject;
+			helpIngame[0] = GameObject.Find ("UI_Help_3_Ingame");
 			helpIngame[0].SetActiveRecursively(false);
 		}
 		if(MainMenu.selectedLevelText == "Scene_Forest_04" || MainMenu.selectedLevelText == "Scene_Forest_09" || MainMenu.selectedLevelText == "Scene_Forest_10") {
@@ -101,7 +101,7 @@ public class PlayerCollider : MonoBehaviour {
 			textIGHelp4.Text = (string)LanguageClass.myStrings["ig_help_4"];
 
 			helpIngame = new GameObject[2];
-			helpIngame[0] = GameObject.Find ("UI_Help_4_Ingame") as GameObject;
+			helpIngame[0] = GameObject.Find ("UI_Help_4_Ingame");
 			helpIngame[0].SetActiveRecursively(false);
 		}
 	
