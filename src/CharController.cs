@@ -370,9 +370,8 @@ public class CharController : MonoBehaviour {
 			if (moveType == "fall"){
 				deltaY -= 0.005f;
 			} else if (moveType == "land"){
-				float myX1 = (float)System.Math.Round(playerTransform.position.y, 0);
 				pos = playerTransform.position;
-				pos.y = myX1;
+				pos.y = (float)System.Math.Round(pos.y, 0);
 				playerTransform.position = pos;
 				if (playerTransform.animation["land"].normalizedTime > 0.8f || !playerTransform.animation.IsPlaying("land")){
 					audio.clip = stepLeft;
@@ -385,9 +384,8 @@ public class CharController : MonoBehaviour {
 					}
 				}
 			} else if (moveType == "die"){
-				float myX2 = (float)System.Math.Round(playerTransform.position.y, 0);
 				pos = playerTransform.position;
-				pos.y = myX2;
+				pos.y = (float)System.Math.Round(pos.y, 0);
 				playerTransform.position = pos;
 				if (!playerTransform.animation.isPlaying) GameOver();
 			} else if (moveType == "climb_start"){

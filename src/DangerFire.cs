@@ -47,9 +47,8 @@ public class DangerFire : MonoBehaviour
 			audio.Stop();
 				myCollider.enabled = false;
 				state = "in";
-				float newX = myTransform.position.x + 0.001F;
 				Vector3 newPos = myTransform.position;
-				newPos.x = newX;
+				newPos.x = newPos.x + 0.001F;
 				myTransform.position = newPos;
 			} else {
 				if (!stateObj.disabled) {
@@ -61,9 +60,8 @@ public class DangerFire : MonoBehaviour
 				audio.Play();
 					myCollider.enabled = true;
 					state = "out";
-					float newX = myTransform.position.x - 0.001F;
 					Vector3 newPos = myTransform.position;
-					newPos.x = newX;
+					newPos.x = newPos.x - 0.001F;
 					myTransform.position = newPos;
 				}
 				

@@ -43,8 +43,7 @@ public class DangerFish : MonoBehaviour
 			if (changeTime < delayTimer) {
 				if (!stateObj.disabled) {
 					if (state == "in") {
-						Animation fishAnim = myTrans.animation;
-						fishAnim["fish"].speed = CharController.enemySpeedModifier;
+						myTrans.animation["fish"].speed = CharController.enemySpeedModifier;
 						myTrans.animation.Play("fish");
 			audio.pitch = CharController.enemySpeedModifier;
 			audio.PlayOneShot(outClip);

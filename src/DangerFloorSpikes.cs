@@ -34,8 +34,7 @@ public class DangerFloorSpikes : MonoBehaviour
 			if (state == "out") {
 				changeTime = offTime;
 				delayTimer = 0.0F;
-				Animation downAnim = animation;
-				downAnim["floorspikes_down"].speed = CharController.enemySpeedModifier;
+				animation["floorspikes_down"].speed = CharController.enemySpeedModifier;
 				animation.Play("floorspikes_down");
 			audio.pitch = CharController.enemySpeedModifier;
 			audio.PlayOneShot(downClip);
@@ -46,8 +45,7 @@ public class DangerFloorSpikes : MonoBehaviour
 				if (!stateObj.disabled) {
 					changeTime = onTime;
 					delayTimer = 0.0F;
-					Animation upAnim = animation;
-					upAnim["floorspikes_up"].speed = CharController.enemySpeedModifier;
+					animation["floorspikes_up"].speed = CharController.enemySpeedModifier;
 					animation.Play("floorspikes_up");
 			audio.pitch = CharController.enemySpeedModifier;
 			audio.PlayOneShot(upClip);

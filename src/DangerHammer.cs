@@ -50,8 +50,7 @@ public class DangerHammer : MonoBehaviour
 			if (hammerDown) {
 				changeTime = offTime;
 				delayTimer = 0.0F;
-				Animation upAnim = animation;
-				upAnim["hammer_up"].speed = CharController.enemySpeedModifier;
+				animation["hammer_up"].speed = CharController.enemySpeedModifier;
 				animation.Play("hammer_up");
 				stateObj.dealingDamage = false;
 				hammerDown = false;
@@ -60,8 +59,7 @@ public class DangerHammer : MonoBehaviour
 				if (!stateObj.disabled) {
 					changeTime = onTime;
 					delayTimer = 0.0F;
-					Animation downAnim = animation;
-					downAnim["hammer_down"].speed = CharController.enemySpeedModifier;
+					animation["hammer_down"].speed = CharController.enemySpeedModifier;
 					animation.Play("hammer_down");
 					stateObj.dealingDamage = true;
 					hammerDown = true;

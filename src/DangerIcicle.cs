@@ -30,8 +30,7 @@ public class DangerIcicle : MonoBehaviour
 			if (inDanger) {
 				state = "shaking";
 				changeTime = Time.timeSinceLevelLoad + shakeTime * (1 / CharController.enemySpeedModifier);
-				Animation loopAnim = animation;
-				loopAnim["icicle_loop"].speed = CharController.enemySpeedModifier;
+				animation["icicle_loop"].speed = CharController.enemySpeedModifier;
 				animation.Play("icicle_loop");
 			audio.pitch = CharController.enemySpeedModifier;
 				audio.loop = true;
@@ -46,8 +45,7 @@ public class DangerIcicle : MonoBehaviour
 				if (!stateObj.disabled) {
 					state = "idle";
 					stateObj.dealingDamage = true;
-					Animation fallAnim = animation;
-					fallAnim["icicle_fall" + fallHeight].speed = CharController.enemySpeedModifier;
+					animation["icicle_fall" + fallHeight].speed = CharController.enemySpeedModifier;
 					animation.Play("icicle_fall" + fallHeight);
 					animation.PlayQueued("icicle_growback");
 			audio.pitch = CharController.enemySpeedModifier;

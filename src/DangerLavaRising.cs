@@ -14,8 +14,7 @@ public class DangerLavaRising : MonoBehaviour
 		stateObj = transform.root.gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		speed = 0.07f;
 		myAnim = transform.root;
-		Animation risingAnim = myAnim.animation;
-		risingAnim["lava_rising"].speed = speed;
+		myAnim.animation["lava_rising"].speed = speed;
 		playerObj = GameObject.Find("hip_skin_null").GetComponent("DangerCollider") as DangerCollider;
 		inDanger = false;
 	}
@@ -29,8 +28,7 @@ public class DangerLavaRising : MonoBehaviour
 			playerObj.DealDamage(stateObj.damage);
 		} else {
 			if (!myAnim.animation.isPlaying) {
-				Animation loopAnim = myAnim.animation;
-				loopAnim["lava_loop"].speed = speed;
+				myAnim.animation["lava_loop"].speed = speed;
 				myAnim.animation.Play("lava_loop");
 			} 
 		} 

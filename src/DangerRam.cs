@@ -40,8 +40,7 @@ public class DangerRam : MonoBehaviour
 			if (ramOut) {
 				changeTime = offTime;
 				delayTimer = 0.0F;
-				Animation inAnim = animation;
-				inAnim["ram_in"].speed = CharController.enemySpeedModifier;
+				animation["ram_in"].speed = CharController.enemySpeedModifier;
 				animation.Play("ram_in");
 			audio.pitch = CharController.enemySpeedModifier;
 				audio.clip = clipIn;
@@ -53,8 +52,7 @@ public class DangerRam : MonoBehaviour
 				if (!stateObj.disabled) {
 					changeTime = onTime;
 					delayTimer = 0.0F;
-					Animation outAnim = animation;
-					outAnim["ram_out"].speed = CharController.enemySpeedModifier;
+					animation["ram_out"].speed = CharController.enemySpeedModifier;
 					animation.Play("ram_out");
 			audio.pitch = CharController.enemySpeedModifier;
 					audio.clip = clipOut;

@@ -46,8 +46,7 @@ public class DangerRock : MonoBehaviour
 			} 
 			
 			if (stateObj.disabled) {
-				Animation stoneAnim = animation;
-				stoneAnim[animName].speed = 0;
+				animation[animName].speed = 0;
 				stoneCtrl.audio.volume = 0;
 			} else {
 				if (!animation.isPlaying) {
@@ -66,15 +65,13 @@ public class DangerRock : MonoBehaviour
 					animName += ("_" + stoneLength.ToString());
 				} 
 					
-				Animation nextAnim = animation;
-				nextAnim[animName].speed = speed;
+				animation[animName].speed = speed;
 					animation.Play(animName);
 					stoneCtrl.audio.clip = stoneClip[audioStage];
 					stoneCtrl.audio.Play();
 				}
 				
-				Animation currentAnim = animation;
-				currentAnim[animName].speed = speed * CharController.enemySpeedModifier;
+				animation[animName].speed = speed * CharController.enemySpeedModifier;
 				stoneCtrl.audio.volume = 1;
 			stoneCtrl.audio.pitch = CharController.enemySpeedModifier;
 			} 

@@ -34,8 +34,7 @@ public class DangerRoll : MonoBehaviour
 		animName = "roll_" + rollStage.ToString() + "_" + rollLength.ToString();
 		
 		if (stateObj.disabled) {
-			Animation rollAnim = animation;
-			rollAnim[animName].speed = 0;
+			animation[animName].speed = 0;
 			rollCtrl.audio.volume = 0;
 		} else {
 			if (!animation.isPlaying) {
@@ -55,8 +54,7 @@ public class DangerRoll : MonoBehaviour
 				rollCtrl.audio.Play();
 			} 
 			
-			Animation currentAnim = animation;
-			currentAnim[animName].speed = CharController.enemySpeedModifier;
+			animation[animName].speed = CharController.enemySpeedModifier;
 			rollCtrl.audio.volume = 1;
 		rollCtrl.audio.pitch = CharController.enemySpeedModifier;
 		} 

@@ -24,12 +24,10 @@ public class DangerSawbladeAround1 : MonoBehaviour
 		} 
 		
 		if (stateObj.disabled) {
-			Animation rootAnim = myTrans.root.animation;
-			rootAnim["sawblade_around1"].speed = 0;
+			myTrans.root.animation["sawblade_around1"].speed = 0;
 			audio.volume = 0;
 		} else {
-			Animation rootAnim = myTrans.root.animation;
-			rootAnim["sawblade_around1"].speed = CharController.enemySpeedModifier * speed;
+			myTrans.root.animation["sawblade_around1"].speed = CharController.enemySpeedModifier * speed;
 			audio.pitch = CharController.enemySpeedModifier;
 			audio.volume = 1;
 		} 

@@ -24,12 +24,10 @@ public class DangerSawbladeAround2 : MonoBehaviour
 		} 
 		
 		if (stateObj.disabled) {
-			Animation rootAnim = myTrans.root.animation;
-			rootAnim["sawblade_around2"].speed = 0;
+			myTrans.root.animation["sawblade_around2"].speed = 0;
 			audio.volume = 0;
 		} else {
-			Animation rootAnim = myTrans.root.animation;
-			rootAnim["sawblade_around2"].speed = CharController.enemySpeedModifier * speed;
+			myTrans.root.animation["sawblade_around2"].speed = CharController.enemySpeedModifier * speed;
 			audio.pitch = CharController.enemySpeedModifier;
 			audio.volume = 1;
 		} 

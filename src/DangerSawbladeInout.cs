@@ -33,30 +33,26 @@ public class DangerSawbladeInout : MonoBehaviour
 			if (state == "out") {
 				changeTime = offTime;
 				delayTimer = 0.0F;
-				Animation inAnim = animation;
-				inAnim["sawblade_in"].speed = CharController.enemySpeedModifier;
+				animation["sawblade_in"].speed = CharController.enemySpeedModifier;
 				animation.Play("sawblade_in");
 				audio.volume = 0.2F;
 				stateObj.dealingDamage = false;
 				state = "in";
-				float newX = myTransform.position.x + 0.001F;
 				Vector3 newPos = myTransform.position;
-				newPos.x = newX;
+				newPos.x = newPos.x + 0.001F;
 				myTransform.position = newPos;
 			} else {
 				if (!stateObj.disabled) {
 					stateObj.dealingDamage = true;
 					changeTime = onTime;
 					delayTimer = 0.0F;
-					Animation outAnim = animation;
-					outAnim["sawblade_out"].speed = CharController.enemySpeedModifier;
+					animation["sawblade_out"].speed = CharController.enemySpeedModifier;
 					animation.Play("sawblade_out");
 					animation.PlayQueued("sawblade_spin");
 			audio.pitch = CharController.enemySpeedModifier;
 					audio.volume = 1;
-					float newX = myTransform.position.x - 0.001F;
 					Vector3 newPos = myTransform.position;
-					newPos.x = newX;
+					newPos.x = newPos.x - 0.001F;
 					myTransform.position = newPos;
 					state = "out";
 				}

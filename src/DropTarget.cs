@@ -43,9 +43,8 @@ public class DropTarget : MonoBehaviour {
 				parms.dragObj.transform.position = skills.origPos;
 				
 				newButton = (GameObject)Instantiate(skills.gameObject, gameObject.transform.position, Quaternion.identity);
-				float cache = newButton.transform.position.z - .5f;
 				Vector3 position = newButton.transform.position;
-				position.z = cache;
+				position.z = position.z - .5f;
 				newButton.transform.position = position;
 				newButton.transform.parent = gameObject.transform;
 				
@@ -54,8 +53,7 @@ public class DropTarget : MonoBehaviour {
 					if(gameObject.name == "PowerSlot"+(i+1)){
 						if(PlayerPrefs.GetString("PowerSlot"+(i+1)) != "none")Destroy(MainMenu.powerSlotContainer[i].gameObject);
 						MainMenu.powerSlotContainer[i] = newButton;
-						string cache2 = parms.dragObj.name.Substring(7);
-						PlayerPrefs.SetString("PowerSlot"+(i+1), cache2);
+						PlayerPrefs.SetString("PowerSlot"+(i+1), parms.dragObj.name.Substring(7));
 						PlayerPrefs.SetString("powerslot"+(i+1)+"infotext", MainMenu.powerSlotInfoText);
 					}
 				}

@@ -280,9 +280,8 @@ public class PlayerCollider : MonoBehaviour {
 							CharController.speedStep = CharController.speedStepMax;
 							CharController.deltaY = 0;
 							
-							double tempY = System.Math.Round(CharController.playerTransform.position.y);
 							Vector3 tempPosition = CharController.playerTransform.position;
-							tempPosition.y = (float)tempY;
+							tempPosition.y = (float)System.Math.Round(tempPosition.y);
 							CharController.playerTransform.position = tempPosition;
 							PlayAnimation();
 				} else if (other.name == "moving_block_stop") {
