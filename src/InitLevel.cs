@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class InitLevel : MonoBehaviour
@@ -167,7 +165,7 @@ public class InitLevel : MonoBehaviour
 	{
 		AudioListener.volume = 0f;
 		Screen.sleepTimeout = 60;
-		level = (int)UnityBuiltins.parseFloat(MainMenu.selectedLevelText.Substring(Extensions.get_length(MainMenu.selectedLevelText) - 1));
+		level = int.Parse(MainMenu.selectedLevelText.Substring(MainMenu.selectedLevelText.Length - 1));
 		if (level == 0)
 		{
 			level = 10;
@@ -230,29 +228,17 @@ public class InitLevel : MonoBehaviour
 		acorns = GameObject.FindGameObjectsWithTag("acorn");
 		dangerPositions = new Vector3[dangers.Length];
 		dangersDisabled = new ObjectProperties[dangers.Length];
-		GameObject gameObject = null;
-		int num = 0;
-		IEnumerator enumerator = dangers.GetEnumerator();
-		while (enumerator.MoveNext())
+		for (int i = 0; i < dangers.Length; i++)
 		{
-			object current = enumerator.Current;
-			if (!(current is GameObject))
-			{
-				current = RuntimeServices.Coerce(current, typeof(GameObject));
-			}
-			gameObject = (GameObject)current;
-			dangerPositions[num] = dangers[num].transform.position;
-			dangersDisabled[num] = (dangers[num].transform.root.GetComponent("ObjectProperties") as ObjectProperties);
-			num++;
+			dangerPositions[i] = dangers[i].transform.position;
+			dangersDisabled[i] = (dangers[i].transform.root.GetComponent("ObjectProperties") as ObjectProperties);
 		}
-		int num2 = 0;
-		GameObject[] array = acorns;
-		for (int length = array.Length; num2 < length; num2++)
+		for (int i = 0; i < acorns.Length; i++)
 		{
-			Acorn acorn = (array[num2].GetComponent("Acorn") as Acorn);
+			Acorn acorn = (acorns[i].GetComponent("Acorn") as Acorn);
 			if (PlayerPrefs.GetString(acorn.myTag) == "yes")
 			{
-				array[num2].SetActiveRecursively(false);
+				acorns[i].SetActiveRecursively(false);
 			}
 		}
 		if (powerupObj != null)
@@ -373,23 +359,23 @@ public class InitLevel : MonoBehaviour
 		pauseObj.SetActiveRecursively(true);
 		if (MainMenu.currLang == "french")
 		{
-			CharController.levelPausedLabel.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(CharController.worldString, (object)CharController.lvlNum), (object)" Pause . . .");
+			CharController.levelPausedLabel.Text = CharController.worldString + CharController.lvlNum + " Pause . . .";
 		}
 		else
 		{
-			CharController.levelPausedLabel.Text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(CharController.worldString, (object)CharController.lvlNum), (object)" Paused . . .");
+			CharController.levelPausedLabel.Text = CharController.worldString + CharController.lvlNum + " Paused . . .";
 		}
 		Time.timeScale = 0f;
 		paused = true;
-		if (CharController.btnPowerTimer1Obj.IsAnimating() && !(CharController.btnPower1Prefab == null))
+		if (CharController.btnPowerTimer1Obj.IsAnimating() && CharController.btnPower1Prefab != null)
 		{
 			CharController.btnPowerTimer1Obj.PauseAnim();
 		}
-		if (CharController.btnPowerTimer2Obj.IsAnimating() && !(CharController.btnPower2Prefab == null))
+		if (CharController.btnPowerTimer2Obj.IsAnimating() && CharController.btnPower2Prefab != null)
 		{
 			CharController.btnPowerTimer2Obj.PauseAnim();
 		}
-		if (CharController.btnPowerTimer3Obj.IsAnimating() && !(CharController.btnPower3Prefab == null))
+		if (CharController.btnPowerTimer3Obj.IsAnimating() && CharController.btnPower3Prefab != null)
 		{
 			CharController.btnPowerTimer3Obj.PauseAnim();
 		}
@@ -498,22 +484,22 @@ public class InitLevel : MonoBehaviour
 		}
 		if (MainMenu.selectedLevelText.IndexOf("10") == -1)
 		{
-			string text = "0" + MainMenu.selectedLevel;
+			string levelNumber = "0" + MainMenu.selectedLevel;
 			if (MainMenu.selectedLevelText.IndexOf("Forest") != -1)
 			{
-				MainMenu.selectedLevelText = "Scene_Forest_" + text;
+				MainMenu.selectedLevelText = "Scene_Forest_" + levelNumber;
 			}
 			if (MainMenu.selectedLevelText.IndexOf("Ruins") != -1)
 			{
-				MainMenu.selectedLevelText = "Scene_Ruins_" + text;
+				MainMenu.selectedLevelText = "Scene_Ruins_" + levelNumber;
 			}
 			if (MainMenu.selectedLevelText.IndexOf("Snow") != -1)
 			{
-				MainMenu.selectedLevelText = "Scene_Snow_" + text;
+				MainMenu.selectedLevelText = "Scene_Snow_" + levelNumber;
 			}
 			if (MainMenu.selectedLevelText.IndexOf("Lava") != -1)
 			{
-				MainMenu.selectedLevelText = "Scene_Lava_" + text;
+				MainMenu.selectedLevelText = "Scene_Lava_" + levelNumber;
 			}
 		}
 		PlayerPrefs.SetInt("selectedlevel", MainMenu.selectedLevel);
@@ -585,8 +571,8 @@ public class InitLevel : MonoBehaviour
 			BurstlyBinding.HideAds();
 		}
 		pnlMgr.BringIn("PanelLoading");
-		int num = UnityEngine.Random.Range(0, Extensions.get_length(PowersClass.hints));
-		hintLabel.Text = PowersClass.hints[num];
+		int hint = UnityEngine.Random.Range(0, PowersClass.hints.Length);
+		hintLabel.Text = PowersClass.hints[hint];
 		MainMenu.currentHint = hintLabel.Text;
 	}
 
@@ -645,7 +631,7 @@ public class InitLevel : MonoBehaviour
 
 	public virtual void ShowInterstitial()
 	{
-		if (!(Time.realtimeSinceStartup <= BurstlyBinding.interTimer) && MainMenu.showInterAd)
+		if (Time.realtimeSinceStartup > BurstlyBinding.interTimer && MainMenu.showInterAd)
 		{
 			BurstlyBinding.ShowInter();
 		}
@@ -684,194 +670,32 @@ public class InitLevel : MonoBehaviour
 
 	public virtual void SetIngameTextObjects()
 	{
-		SpriteText spriteText = textTime;
-		object obj = LanguageClass.myStrings["TIME"];
-		if (!(obj is string))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(string));
-		}
-		spriteText.Text = (string)obj;
-		SpriteText spriteText2 = textPause;
-		object obj2 = LanguageClass.myStrings["PAUSE"];
-		if (!(obj2 is string))
-		{
-			obj2 = RuntimeServices.Coerce(obj2, typeof(string));
-		}
-		spriteText2.Text = (string)obj2;
-		SpriteText spriteText3 = textMenu1;
-		object obj3 = LanguageClass.myStrings["MENU_1"];
-		if (!(obj3 is string))
-		{
-			obj3 = RuntimeServices.Coerce(obj3, typeof(string));
-		}
-		spriteText3.Text = (string)obj3;
-		SpriteText spriteText4 = textResume1;
-		object obj4 = LanguageClass.myStrings["RESUME_1"];
-		if (!(obj4 is string))
-		{
-			obj4 = RuntimeServices.Coerce(obj4, typeof(string));
-		}
-		spriteText4.Text = (string)obj4;
-		SpriteText spriteText5 = textRetry1;
-		object obj5 = LanguageClass.myStrings["RETRY_1"];
-		if (!(obj5 is string))
-		{
-			obj5 = RuntimeServices.Coerce(obj5, typeof(string));
-		}
-		spriteText5.Text = (string)obj5;
-		SpriteText spriteText6 = textMenu2;
-		object obj6 = LanguageClass.myStrings["MENU_2"];
-		if (!(obj6 is string))
-		{
-			obj6 = RuntimeServices.Coerce(obj6, typeof(string));
-		}
-		spriteText6.Text = (string)obj6;
-		SpriteText spriteText7 = textNext2;
-		object obj7 = LanguageClass.myStrings["NEXT_2"];
-		if (!(obj7 is string))
-		{
-			obj7 = RuntimeServices.Coerce(obj7, typeof(string));
-		}
-		spriteText7.Text = (string)obj7;
-		SpriteText spriteText8 = textRetry2;
-		object obj8 = LanguageClass.myStrings["RETRY_2"];
-		if (!(obj8 is string))
-		{
-			obj8 = RuntimeServices.Coerce(obj8, typeof(string));
-		}
-		spriteText8.Text = (string)obj8;
-		SpriteText spriteText9 = textIGEquip;
-		object obj9 = LanguageClass.myStrings["ingame_equip"];
-		if (!(obj9 is string))
-		{
-			obj9 = RuntimeServices.Coerce(obj9, typeof(string));
-		}
-		spriteText9.Text = (string)obj9;
-		SpriteText spriteText10 = textIGStory;
-		object obj10 = LanguageClass.myStrings["ingame_story"];
-		if (!(obj10 is string))
-		{
-			obj10 = RuntimeServices.Coerce(obj10, typeof(string));
-		}
-		spriteText10.Text = (string)obj10;
-		SpriteText spriteText11 = textBadges;
-		object obj11 = LanguageClass.myStrings["badges"];
-		if (!(obj11 is string))
-		{
-			obj11 = RuntimeServices.Coerce(obj11, typeof(string));
-		}
-		spriteText11.Text = (string)obj11;
-		SpriteText spriteText12 = textLvlComplete;
-		object obj12 = LanguageClass.myStrings["complete_label"];
-		if (!(obj12 is string))
-		{
-			obj12 = RuntimeServices.Coerce(obj12, typeof(string));
-		}
-		spriteText12.Text = (string)obj12;
-		SpriteText spriteText13 = textFantastic;
-		object obj13 = LanguageClass.myStrings["fantastic"];
-		if (!(obj13 is string))
-		{
-			obj13 = RuntimeServices.Coerce(obj13, typeof(string));
-		}
-		spriteText13.Text = (string)obj13;
-		SpriteText spriteText14 = textSpeedy;
-		object obj14 = LanguageClass.myStrings["speedy"];
-		if (!(obj14 is string))
-		{
-			obj14 = RuntimeServices.Coerce(obj14, typeof(string));
-		}
-		spriteText14.Text = (string)obj14;
-		SpriteText spriteText15 = textPrecision;
-		object obj15 = LanguageClass.myStrings["precision"];
-		if (!(obj15 is string))
-		{
-			obj15 = RuntimeServices.Coerce(obj15, typeof(string));
-		}
-		spriteText15.Text = (string)obj15;
-		SpriteText spriteText16 = textSurvived;
-		object obj16 = LanguageClass.myStrings["survived"];
-		if (!(obj16 is string))
-		{
-			obj16 = RuntimeServices.Coerce(obj16, typeof(string));
-		}
-		spriteText16.Text = (string)obj16;
-		SpriteText spriteText17 = textHelpCompl1;
-		object obj17 = LanguageClass.myStrings["help_compl1"];
-		if (!(obj17 is string))
-		{
-			obj17 = RuntimeServices.Coerce(obj17, typeof(string));
-		}
-		spriteText17.Text = (string)obj17;
-		SpriteText spriteText18 = textHelpCompl2;
-		object obj18 = LanguageClass.myStrings["help_compl2"];
-		if (!(obj18 is string))
-		{
-			obj18 = RuntimeServices.Coerce(obj18, typeof(string));
-		}
-		spriteText18.Text = (string)obj18;
-		SpriteText spriteText19 = textHelpCompl3;
-		object obj19 = LanguageClass.myStrings["help_compl3"];
-		if (!(obj19 is string))
-		{
-			obj19 = RuntimeServices.Coerce(obj19, typeof(string));
-		}
-		spriteText19.Text = (string)obj19;
-		SpriteText spriteText20 = textHelpCompl4;
-		object obj20 = LanguageClass.myStrings["help_compl4"];
-		if (!(obj20 is string))
-		{
-			obj20 = RuntimeServices.Coerce(obj20, typeof(string));
-		}
-		spriteText20.Text = (string)obj20;
-		SpriteText spriteText21 = textHelpCompl5;
-		object obj21 = LanguageClass.myStrings["help_compl5"];
-		if (!(obj21 is string))
-		{
-			obj21 = RuntimeServices.Coerce(obj21, typeof(string));
-		}
-		spriteText21.Text = (string)obj21;
-		SpriteText spriteText22 = textHelpCompl6;
-		object obj22 = LanguageClass.myStrings["help_compl6"];
-		if (!(obj22 is string))
-		{
-			obj22 = RuntimeServices.Coerce(obj22, typeof(string));
-		}
-		spriteText22.Text = (string)obj22;
-		SpriteText spriteText23 = textMenu3;
-		object obj23 = LanguageClass.myStrings["MENU_3"];
-		if (!(obj23 is string))
-		{
-			obj23 = RuntimeServices.Coerce(obj23, typeof(string));
-		}
-		spriteText23.Text = (string)obj23;
-		SpriteText spriteText24 = textRetry3;
-		object obj24 = LanguageClass.myStrings["RETRY_3"];
-		if (!(obj24 is string))
-		{
-			obj24 = RuntimeServices.Coerce(obj24, typeof(string));
-		}
-		spriteText24.Text = (string)obj24;
-		SpriteText spriteText25 = textLoading2;
-		object obj25 = LanguageClass.myStrings["loading_2"];
-		if (!(obj25 is string))
-		{
-			obj25 = RuntimeServices.Coerce(obj25, typeof(string));
-		}
-		spriteText25.Text = (string)obj25;
-		SpriteText spriteText26 = textReady;
-		object obj26 = LanguageClass.myStrings["ready"];
-		if (!(obj26 is string))
-		{
-			obj26 = RuntimeServices.Coerce(obj26, typeof(string));
-		}
-		spriteText26.Text = (string)obj26;
-		SpriteText spriteText27 = textStart;
-		object obj27 = LanguageClass.myStrings["START"];
-		if (!(obj27 is string))
-		{
-			obj27 = RuntimeServices.Coerce(obj27, typeof(string));
-		}
-		spriteText27.Text = (string)obj27;
+		textTime.Text = (string)LanguageClass.myStrings["TIME"];
+		textPause.Text = (string)LanguageClass.myStrings["PAUSE"];
+		textMenu1.Text = (string)LanguageClass.myStrings["MENU_1"];
+		textResume1.Text = (string)LanguageClass.myStrings["RESUME_1"];
+		textRetry1.Text = (string)LanguageClass.myStrings["RETRY_1"];
+		textMenu2.Text = (string)LanguageClass.myStrings["MENU_2"];
+		textNext2.Text = (string)LanguageClass.myStrings["NEXT_2"];
+		textRetry2.Text = (string)LanguageClass.myStrings["RETRY_2"];
+		textIGEquip.Text = (string)LanguageClass.myStrings["ingame_equip"];
+		textIGStory.Text = (string)LanguageClass.myStrings["ingame_story"];
+		textBadges.Text = (string)LanguageClass.myStrings["badges"];
+		textLvlComplete.Text = (string)LanguageClass.myStrings["complete_label"];
+		textFantastic.Text = (string)LanguageClass.myStrings["fantastic"];
+		textSpeedy.Text = (string)LanguageClass.myStrings["speedy"];
+		textPrecision.Text = (string)LanguageClass.myStrings["precision"];
+		textSurvived.Text = (string)LanguageClass.myStrings["survived"];
+		textHelpCompl1.Text = (string)LanguageClass.myStrings["help_compl1"];
+		textHelpCompl2.Text = (string)LanguageClass.myStrings["help_compl2"];
+		textHelpCompl3.Text = (string)LanguageClass.myStrings["help_compl3"];
+		textHelpCompl4.Text = (string)LanguageClass.myStrings["help_compl4"];
+		textHelpCompl5.Text = (string)LanguageClass.myStrings["help_compl5"];
+		textHelpCompl6.Text = (string)LanguageClass.myStrings["help_compl6"];
+		textMenu3.Text = (string)LanguageClass.myStrings["MENU_3"];
+		textRetry3.Text = (string)LanguageClass.myStrings["RETRY_3"];
+		textLoading2.Text = (string)LanguageClass.myStrings["loading_2"];
+		textReady.Text = (string)LanguageClass.myStrings["ready"];
+		textStart.Text = (string)LanguageClass.myStrings["START"];
 	}
 }
