@@ -134,7 +134,7 @@ public class CharController : MonoBehaviour {
 	public static string catapultPath = "";
 	public static GameObject worldMusic;
     private GameObject instObj;
-    public static UIPanelManager panelMgr2;
+    public static UIPanelManager panelMgr;
     private GameObject panelLevelComplete;
     private SpriteText[] levelCompleteBadgeText;
     private SpriteText[] newBadgeText;
@@ -175,7 +175,7 @@ public class CharController : MonoBehaviour {
 			worldMusic = GameObject.Find("Lava_Music");
 		}
 
-		panelMgr2 = GameObject.Find("PanelManager").GetComponent("UIPanelManager") as UIPanelManager;
+		panelMgr = GameObject.Find("PanelManager").GetComponent("UIPanelManager") as UIPanelManager;
         panelLevelComplete = GameObject.Find("PanelLevelComplete");
 
 		playerBreath = GameObject.Find("Player_Breath").GetComponent("EllipsoidParticleEmitter") as ParticleEmitter;
@@ -557,7 +557,7 @@ public class CharController : MonoBehaviour {
 			if (!playerTransform.animation.isPlaying) {
 				worldMusic.audio.Stop();
 				audio.PlayOneShot(levelCompleteClip);
-				panelMgr2.BringIn("PanelLevelComplete");
+				panelMgr.BringIn("PanelLevelComplete");
 
 				levelIconHeart.active = false;
 				levelIconPower.active = false;
@@ -731,9 +731,9 @@ public class CharController : MonoBehaviour {
 		
 		lvlPar = LevelsClass.levelPar[InitLevel.level];
 
-		float myhlth = health/PlayerPrefs.GetInt("health");
-		float mytmr = lvlPar/completeTime;
-		xp = (float)System.Math.Round( lvlPar * mytmr * (myhlth + 0.1f) * 10, 0);
+		float healthRatio = health/PlayerPrefs.GetInt("health");
+		float timeRatio = lvlPar/completeTime;
+		xp = (float)System.Math.Round( lvlPar * timeRatio * (healthRatio + 0.1f) * 10, 0);
     	PostScore(xp);
 		power = xp/10;
 		PlayerPrefs.SetInt("power", (int)(PlayerPrefs.GetInt("power") + power));
@@ -799,7 +799,7 @@ public class CharController : MonoBehaviour {
 		worldMusic.audio.Stop();
 		audio.clip = levelFailedClip;
 		audio.Play(7000);
-		panelMgr2.BringIn("PanelLevelFailed");
+		panelMgr.BringIn("PanelLevelFailed");
 		if (MainMenu.currLang == "french") {
 			levelFailedLabel1.Text = "" + worldString + lvlNum + " Manqué !";
 		} else {
@@ -1049,7 +1049,7 @@ public class CharController : MonoBehaviour {
 		ActivatePowers(PlayerPrefs.GetString("PowerSlot1"));
 		btnPowerTimer1Obj.gameObject.active = true;
 		btnPowerTimer1Obj.PlayAnim(0);
-		btnPowerTimer1Obj.SetFramerate(64.0f/ActivatePowerTimers(PlayerPrefs.GetString("PowerSlot1")));
+		btnPowerTimer1Obj.SetFramerate(64.0f/PowerDuration(PlayerPrefs.GetString("PowerSlot1")));
 		btnPowerTimer1 = Time.time;
 		btnTimers++;
 		power1Used = true;
@@ -1066,7 +1066,7 @@ public class CharController : MonoBehaviour {
 		ActivatePowers(PlayerPrefs.GetString("PowerSlot2"));
 		btnPowerTimer2Obj.gameObject.active = true;
 		btnPowerTimer2Obj.PlayAnim(0);
-		btnPowerTimer2Obj.SetFramerate(64.0f/ActivatePowerTimers(PlayerPrefs.GetString("PowerSlot2")));
+		btnPowerTimer2Obj.SetFramerate(64.0f/PowerDuration(PlayerPrefs.GetString("PowerSlot2")));
 		btnPowerTimer2 = Time.time;
 		btnTimers++;
 		power2Used = true;
@@ -1083,7 +1083,7 @@ public class CharController : MonoBehaviour {
 		ActivatePowers(PlayerPrefs.GetString("PowerSlot3"));
 		btnPowerTimer3Obj.gameObject.active = true;
 		btnPowerTimer3Obj.PlayAnim(0);
-		btnPowerTimer3Obj.SetFramerate(64.0f/ActivatePowerTimers(PlayerPrefs.GetString("PowerSlot3")));
+		btnPowerTimer3Obj.SetFramerate(64.0f/PowerDuration(PlayerPrefs.GetString("PowerSlot3")));
 		btnPowerTimer3 = Time.time;
 		btnTimers++;
 		power3Used = true;
@@ -1093,7 +1093,7 @@ public class CharController : MonoBehaviour {
 	}
 
 
-	public float ActivatePowerTimers(string pwr){
+	public float PowerDuration(string pwr){
 		return (
 			(pwr == "shield") ? PowersClass.shieldTime :
 			(pwr == "speed") ? PowersClass.speedTime :
@@ -1407,15 +1407,15 @@ public class CharController : MonoBehaviour {
 			}
 		
 		} else if (achType == "acorns"){
-			int powerVar = PlayerPrefs.GetInt("power");
-			int powerVar1 = PlayerPrefs.GetInt("totalpower");
-			if (powerVar >= 300) PlayerPrefs.SetString("achive6", "yes");
-			if (powerVar >= 500) PlayerPrefs.SetString("achive7", "yes");
-			if (powerVar >= 1000) PlayerPrefs.SetString("achive8", "yes");
-			if (powerVar >= 2000) PlayerPrefs.SetString("achive9", "yes");
-			if (powerVar1 >= 1000) PlayerPrefs.SetString("achive12", "yes");
-			if (powerVar1 >= 2500) PlayerPrefs.SetString("achive13", "yes");
-			if (powerVar1 >= 5000) PlayerPrefs.SetString("achive14", "yes");
+			int currentPower = PlayerPrefs.GetInt("power");
+			int totalPower = PlayerPrefs.GetInt("totalpower");
+			if (currentPower >= 300) PlayerPrefs.SetString("achive6", "yes");
+			if (currentPower >= 500) PlayerPrefs.SetString("achive7", "yes");
+			if (currentPower >= 1000) PlayerPrefs.SetString("achive8", "yes");
+			if (currentPower >= 2000) PlayerPrefs.SetString("achive9", "yes");
+			if (totalPower >= 1000) PlayerPrefs.SetString("achive12", "yes");
+			if (totalPower >= 2500) PlayerPrefs.SetString("achive13", "yes");
+			if (totalPower >= 5000) PlayerPrefs.SetString("achive14", "yes");
 
 		} else if (achType == "danger"){
 			totalDangers = 0;

@@ -9,7 +9,7 @@ public class DangerCollider : MonoBehaviour {
 	private Transform damageTextTransform;
 	private Renderer playerRenderer;
 	private float damageTime;
-	private Transform anim;
+	private Transform rootTrans;
 	private Transform myTrans;
 	private float damageTextTimer;
 
@@ -32,7 +32,7 @@ public class DangerCollider : MonoBehaviour {
 		healthBar1 = GameObject.Find("UI_HealthBarFrame1");
 		healthBar2 = GameObject.Find("UI_HealthBarFrame2");
 		healthBar3 =  GameObject.Find("UI_HealthBarFrame3");
-		anim = transform.root;
+		rootTrans = transform.root;
 		myTrans = transform;
 		damageTextTransform = damageText.transform;
 		dropShadowTransform = dropShadow.transform;
@@ -60,9 +60,9 @@ public class DangerCollider : MonoBehaviour {
 			CharController.dead == false && 
 			other.name != "Player"){
 			
-			if (Mathf.Abs(myTrans.position.y - anim.position.y) >= 1.1f ||
-    		Mathf.Abs(myTrans.position.x - anim.position.x) >= 2 ||
-    		Mathf.Abs(myTrans.position.z - anim.position.z) >= 2) if (Input.GetMouseButton(0) == false) { return; }
+			if (Mathf.Abs(myTrans.position.y - rootTrans.position.y) >= 1.1f ||
+    		Mathf.Abs(myTrans.position.x - rootTrans.position.x) >= 2 ||
+    		Mathf.Abs(myTrans.position.z - rootTrans.position.z) >= 2) if (Input.GetMouseButton(0) == false) { return; }
 			
 			Transform collideWithTrans = other.transform;
 			
@@ -103,7 +103,7 @@ public class DangerCollider : MonoBehaviour {
 	}
 	
 	public virtual void EndTween () {
-		anim.animation.CrossFade("land");
+		rootTrans.animation.CrossFade("land");
 		CharController.moveType = "land";
 	}
 	

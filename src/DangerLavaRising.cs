@@ -7,14 +7,14 @@ public class DangerLavaRising : MonoBehaviour
 	private float stateTime;
 	private DangerCollider playerObj;
 	private float speed;
-	private Transform myAnim;
+	private Transform rootTrans;
 	
 	public virtual void  Awake ()
 	{
 		stateObj = transform.root.gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		speed = 0.07f;
-		myAnim = transform.root;
-		myAnim.animation["lava_rising"].speed = speed;
+		rootTrans = transform.root;
+		rootTrans.animation["lava_rising"].speed = speed;
 		playerObj = GameObject.Find("hip_skin_null").GetComponent("DangerCollider") as DangerCollider;
 		inDanger = false;
 	}
@@ -27,9 +27,9 @@ public class DangerLavaRising : MonoBehaviour
 			stateTime = Time.timeSinceLevelLoad;
 			playerObj.DealDamage(stateObj.damage);
 		} else {
-			if (!myAnim.animation.isPlaying) {
-				myAnim.animation["lava_loop"].speed = speed;
-				myAnim.animation.Play("lava_loop");
+			if (!rootTrans.animation.isPlaying) {
+				rootTrans.animation["lava_loop"].speed = speed;
+				rootTrans.animation.Play("lava_loop");
 			} 
 		} 
 	}

@@ -4,24 +4,24 @@ public class DangerWaterRising : MonoBehaviour {
 
 	private ObjectProperties stateObj;
 	private float speed;
-	private Transform myAnim;
+	private Transform rootTrans;
 
 	// Use this for initialization
 	void Awake () 
 	{
 		stateObj = gameObject.transform.root.gameObject.GetComponent("ObjectProperties") as ObjectProperties;
 		speed = 0.06f;
-		myAnim = gameObject.transform.root;
+		rootTrans = gameObject.transform.root;
 		
-		myAnim.animation["water_rising"].speed = speed;
+		rootTrans.animation["water_rising"].speed = speed;
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
-		if (myAnim.animation.isPlaying == false) {
-			myAnim.animation["water_loop"].speed = speed;
-			myAnim.animation.Play("water_loop");
+		if (rootTrans.animation.isPlaying == false) {
+			rootTrans.animation["water_loop"].speed = speed;
+			rootTrans.animation.Play("water_loop");
 		}
 	}
 	

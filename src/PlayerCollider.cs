@@ -351,32 +351,32 @@ public class PlayerCollider : MonoBehaviour {
 				else if (System.Math.Round(tempBelt.eulerAngles.y,0) == 270) CharController.beltSpeedX = -BELT_SPEED;
 				else if (System.Math.Round(tempBelt.eulerAngles.y,0) == 90) CharController.beltSpeedX = BELT_SPEED;
 			} else if (other.name.IndexOf("ingame_powerup") != -1) {
-				string tempPowerup = null;
+				string powerupName = null;
 				if(other.name == "ingame_powerup_speed") {
 					CharController.powerupString = "speed";
-					tempPowerup = "Speed";
+					powerupName = "Speed";
 				} else if (other.name == "ingame_powerup_health") {
 					CharController.powerupString = "health";
-					tempPowerup = "Health";
+					powerupName = "Health";
 				} else if (other.name == "ingame_powerup_slowmo") {
 					CharController.powerupString = "slowmo";
-					tempPowerup = "Slowmotion";
+					powerupName = "Slowmotion";
 				} else if (other.name == "ingame_powerup_airwalk") {
 					CharController.powerupString = "airwalk";
-					tempPowerup = "Airwalk";
+					powerupName = "Airwalk";
 				} else if (other.name == "ingame_powerup_mini") {
 					CharController.powerupString = "mini";
-					tempPowerup = "Mini";
+					powerupName = "Mini";
 				} else if (other.name == "ingame_powerup_shockwave") {
 					CharController.powerupString = "shockwave";
-					tempPowerup = "Shockwave";
+					powerupName = "Shockwave";
 				}
 				other.transform.animation.Play("powerup_taken");
 				other.audio.Play();
 				powerTaken = true;
 				powerObj = other.gameObject;
-				if (MainMenu.currLang == "french") MessageManager.Instance().Message("PlayerHealth", tempPowerup + " power-up trouvé !");
-				else MessageManager.Instance().Message("PlayerHealth", tempPowerup + " powerup found!");
+				if (MainMenu.currLang == "french") MessageManager.Instance().Message("PlayerHealth", powerupName + " power-up trouvé !");
+				else MessageManager.Instance().Message("PlayerHealth", powerupName + " powerup found!");
 			} else if (other.name.IndexOf("acorn") != -1) {
 				other.transform.animation.Play("acorn_taken");
 				CharController.acornStash = (int)(CharController.acornStash + float.Parse(other.name.Substring(6), System.Globalization.CultureInfo.InvariantCulture));
