@@ -1,4 +1,4 @@
-// Jobs 9-13: the powers, and the dangers (timed, set off by the player, continuous, cannons), each
+// The powers, and the dangers (timed, set off by the player, continuous, cannons), each
 // through a level scene the host builds. The player starts at the origin facing +z.
 using System.Linq;
 using UnityEngine;
@@ -25,7 +25,6 @@ public abstract class DangerTest : GameTest {
 	}
 }
 
-// Job 9
 public class PowerTests : DangerTest {
 	[Fact]
 	public void EquippedButtonsStartTheirPowersAndTheTimerAnimationRemovesThem() {
@@ -131,7 +130,6 @@ public class PowerTests : DangerTest {
 	}
 }
 
-// Job 10
 public class TimedDangerTests : DangerTest {
 	[Fact]
 	public void FireBurnsForItsOnTimeThenGoesOut() {
@@ -274,7 +272,6 @@ public class TimedDangerTests : DangerTest {
 	}
 }
 
-// Job 11
 public class TriggeredDangerTests : DangerTest {
 	[Fact]
 	public void IcicleShakesOverThePlayerThenFallsAndGrowsBack() {
@@ -352,7 +349,6 @@ public class TriggeredDangerTests : DangerTest {
 	}
 }
 
-// Job 12
 public class ContinuousDangerTests : DangerTest {
 	// The clip of the danger's animation runs at the speed given, at half of it under slowmo, and stops once disabled.
 	private static void AssertSlowedAndStopped(string danger, string animated, string clip, float speed) {
@@ -478,7 +474,6 @@ public class ContinuousDangerTests : DangerTest {
 	}
 }
 
-// Job 13
 public class CannonTests : DangerTest {
 	private static System.Collections.Generic.List<GameObject> Shots() {
 		return Engine.Objects().FindAll(o => o.name == "danger_shot(Clone)");

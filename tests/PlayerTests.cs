@@ -1,5 +1,5 @@
-// The player in a level (jobs 4-8: running, obstacles, damage and health, pickups and areas, the
-// level's end) and the rules they rest on: the score and badges, the fall damage, the health bar
+// The player in a level (running, obstacles, damage and health, pickups and areas, the level's
+// end) and the rules they rest on: the score and badges, the fall damage, the health bar
 // frames and the French texts. The layouts are the user's input (add); the player starts at the
 // origin facing +z and reaches about 2.5 units a second.
 using System;

@@ -1,10 +1,10 @@
-// Jobs 14, 15, 16, 19, 20 and 23: the moving platforms, the cameras and facing scripts, the world
+// The moving platforms, the cameras and facing scripts, the world
 // ambience, the equip screen, the messages and the skinned mesh combiner.
 using System;
 using UnityEngine;
 using Xunit;
 
-// Job 14: each platform moves or plays on its own.
+// Each platform moves or plays on its own.
 public class MovingPlatformTests : GameTest {
 	[Fact]
 	public void MovingBlockGoesItsDistanceWaitsAndComesBack() {
@@ -37,7 +37,7 @@ public class MovingPlatformTests : GameTest {
 	}
 }
 
-// Job 15: each camera follows the player, each billboard faces the camera, each frozen object keeps
+// Each camera follows the player, each billboard faces the camera, each frozen object keeps
 // its rotation while the player turns.
 public class CameraAndFacingTests : GameTest {
 	[Fact]
@@ -92,7 +92,7 @@ public class CameraAndFacingTests : GameTest {
 	}
 }
 
-// Job 16: each world's Level plays one of its ambient clips every N seconds of the level.
+// Each world's Level plays one of its ambient clips every N seconds of the level.
 public class AmbienceTests : GameTest {
 	[Theory]
 	[InlineData("Forest", 12)]
@@ -114,7 +114,7 @@ public class AmbienceTests : GameTest {
 	}
 }
 
-// Job 19: the equip screen of the main menu, with its cost, refund and slot rules.
+// The equip screen of the main menu, with its cost, refund and slot rules.
 public class EquipTests : GameTest {
 	private static string Text(string path) {
 		return Get<SpriteText>(path).Text;
@@ -179,7 +179,7 @@ public class EquipTests : GameTest {
 	}
 }
 
-// Job 20: a message is shown on its display and its drop shadow, then fades out.
+// A message is shown on its display and its drop shadow, then fades out.
 public class MessageTests : GameTest {
 	[Fact]
 	public void DamageTextShowsWithItsShadowThenFades() {
@@ -201,7 +201,7 @@ public class MessageTests : GameTest {
 	}
 }
 
-// Job 23: the skinned meshes are merged into one renderer on the combiner's object.
+// The skinned meshes are merged into one renderer on the combiner's object.
 public class SkinnedMeshCombineTests : GameTest {
 	// The part's mesh (set by name: blank) filled with vertices, each weighted to one of the part's bones.
 	private static SkinnedMeshRenderer Part(string path, int vertices) {
